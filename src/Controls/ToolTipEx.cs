@@ -100,12 +100,12 @@ namespace zalsaTec.Controls
         {
             get {
                 // The tooltip window handle is read through ToolTip's non-public Handle property.
-                // In design mode IntPtr.Zero is returned instead.
-                if (!base.DesignMode)
+                // In design mode, or where ToolTip has no such property (Mono), IntPtr.Zero is
+                // returned instead, which measures with the screen's Graphics.
+                Type t = typeof(ToolTip);
+                PropertyInfo pi = t.GetProperty("Handle", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (!base.DesignMode && pi != null)
                 {
-                    Type t = typeof(ToolTip);
-
-                    PropertyInfo pi = t.GetProperty("Handle", BindingFlags.NonPublic | BindingFlags.Instance);
                     IntPtr c = (IntPtr)pi.GetValue(this, null);
                     return c;
                 }

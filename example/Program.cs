@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using zalsaTec.Controls;
+
+namespace zalsaTec.Example
+{
+    /// <summary>
+    /// Opens one window with one of each control, and prints each control's change event.
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            var form = new Form { Text = "zalsaTec", Size = new Size(1000, 700), BackColor = Color.DimGray };
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            form.Controls.Add(flow);
+
+            var buttonEx = new ButtonEx { Text = "ButtonEx", Size = new Size(90, 28) };
+            buttonEx.Click += (s, e) => Print("ButtonEx Click");
+            var oButton = new oButton { SelfLocking = true, Size = new Size(40, 28) };
+            oButton.SelectedValueChanged += (s, e) => Print("oButton SelectedValueChanged " + oButton.Selected);
+            var tipButton = new TipButton { Text = "TipButton", Size = new Size(40, 28) };
+            tipButton.Click += (s, e) => Print("TipButton Click");
+            var labelTipButton = new LabelTipButton { Text = "LabelTipButton", Size = new Size(120, 28) };
+            labelTipButton.Click += (s, e) => Print("LabelTipButton Click");
+            var groupBox = new GroupBoxEx { Text = "GroupBoxEx", ShowCheckBox = true, Size = new Size(160, 60) };
+            groupBox.Controls.Add(new LabelEx { Text = "LabelEx", Location = new Point(10, 30) });
+            groupBox.CheckedChanged += (s, e) => Print("GroupBoxEx CheckedChanged " + groupBox.Checked);
+            var panelEx = new PanelEx { ShowLabel = true, LableText = "PanelEx", Size = new Size(100, 60) };
+            panelEx.MouseDown += (s, e) => Print("PanelEx MouseDown");
+            var textBox = new TextBoxEx { Text = "TextBoxEx" };
+            textBox.TextChanged += (s, e) => Print("TextBoxEx TextChanged " + textBox.Text);
+            var numBox = new NumTextBox { Max = 100 };
+            numBox.TextValueChaned += (s, e) => Print("NumTextBox TextValueChaned " + numBox.Value);
+            flow.Controls.AddRange(new Control[] { buttonEx, oButton, tipButton, labelTipButton, groupBox, panelEx, textBox, numBox });
+
+            var track = new oTrackBar { Size = new Size(200, 24) };
+            track.TrackValueChaned += (s, e) => Print("oTrackBar TrackValueChaned " + track.ValueText);
+            var track2 = new oTrackBar2 { Size = new Size(200, 24) };
+            track2.TrackValueChaned += (s, e) => Print("oTrackBar2 TrackValueChaned " + track2.Value);
+            var track3 = new oTrackBar3 { Size = new Size(200, 24) };
+            track3.TrackValueChaned += (s, e) => Print("oTrackBar3 TrackValueChaned " + track3.Value);
+            var track4 = new oTrackBar4 { Size = new Size(200, 24) };
+            track4.TrackValueChaned += (s, e) => Print("oTrackBar4 TrackValueChaned " + track4.Value);
+            var edit2 = new TrackEditBarEx2();
+            edit2.TrackValueChaned += (s, e) => Print("TrackEditBarEx2 TrackValueChaned " + edit2.Value);
+            var edit3 = new TrackEditBarEx3 { PercentMode = true };
+            edit3.TrackValueChaned += (s, e) => Print("TrackEditBarEx3 TrackValueChaned " + edit3.Value);
+            var check2 = new TrackCheckBar2 { ShowCheckBox = true, Title = "TrackCheckBar2" };
+            check2.CheckedChanged += (s, e) => Print("TrackCheckBar2 CheckedChanged " + check2.Checked);
+            check2.TrackValueChanged += (s, e) => Print("TrackCheckBar2 TrackValueChanged " + check2.Value);
+            var check3 = new TrackCheckBar3 { ShowCheckBox = true, Title = "TrackCheckBar3" };
+            check3.CheckedChanged += (s, e) => Print("TrackCheckBar3 CheckedChanged " + check3.Checked);
+            check3.TrackValueChanged += (s, e) => Print("TrackCheckBar3 TrackValueChanged " + check3.Value);
+            flow.Controls.AddRange(new Control[] { track, track2, track3, track4, edit2, edit3, check2, check3 });
+
+            Application.Run(form);
+        }
+
+        static void Print(string line)
+        {
+            Console.WriteLine(line);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+using zalsaTec.Controls;
+
+namespace zalsaTec.Tests
+{
+    public class ButtonTests
+    {
+        [Fact]
+        public void ButtonExClickRaisesClick()
+        {
+            var b = new ButtonEx { Size = new Size(80, 24) };
+            int clicks = 0;
+            b.Click += (s, e) => clicks++;
+            using (Ui.Host(b))
+            {
+                Ui.Click(b, 10, 10);
+            }
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
+        public void SelfLockingButtonsExcludeEachOther()
+        {
+            var a = new oButton { SelfLocking = true, Exclusion = true };
+            var b = new oButton { SelfLocking = true, Exclusion = true, Left = 100 };
+            using (Ui.Host(a, b))
+            {
+                int changes = 0;
+                a.SelectedValueChanged += (s, e) => changes++;
+                Ui.Click(a, 5, 5);
+                Assert.True(a.Selected);
+                Ui.Click(b, 5, 5);
+                Assert.True(b.Selected);
+                Assert.False(a.Selected);
+                Assert.Equal(2, changes);
+            }
+        }
+
+        [Fact]
+        public void TipButtonHoverShowsItsTextAsTooltip()
+        {
+            var b = new TipButton { Text = "tip" };
+            using (Ui.Host(b))
+            {
+                Ui.Call(b, "OnMouseEnter", System.EventArgs.Empty);
+                var tip = (ToolTip)Ui.Field(b, "mTip");
+                Assert.True(tip.Active);
+                Assert.Equal("tip", tip.GetToolTip(b));
+                tip.Show("tip", b);
+                Ui.Pump(100);
+                Ui.Call(b, "OnMouseLeave", System.EventArgs.Empty);
+                Assert.False(tip.Active);
+            }
+        }
+    }
+}

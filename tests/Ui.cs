@@ -1,0 +1,81 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace zalsaTec.Tests
+{
+    /// <summary>
+    /// Hosts controls in a shown window and feeds them mouse messages through their own WndProc.
+    /// </summary>
+    static class Ui
+    {
+        public static Form Host(params Control[] controls)
+        {
+            var form = new Form { Width = 600, Height = 400 };
+            form.Controls.AddRange(controls);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static void Down(Control c, int x, int y) { Send(c, 0x0201, 1, x, y); }
+        public static void Move(Control c, int x, int y, bool pressed = false) { Send(c, 0x0200, pressed ? 1 : 0, x, y); }
+        public static void Up(Control c, int x, int y) { Send(c, 0x0202, 0, x, y); }
+
+        public static void Click(Control c, int x, int y)
+        {
+            Move(c, x, y);
+            Down(c, x, y);
+            Up(c, x, y);
+        }
+
+        /// <summary>Sends a window message (WM_MOUSEMOVE, WM_LBUTTONDOWN, ...) with a client point.</summary>
+        public static void Send(Control c, int msg, int wParam, int x, int y)
+        {
+            Message m = Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)((y << 16) | (x & 0xFFFF)));
+            Call(c, "WndProc", m);
+        }
+
+        /// <summary>Calls a non-public method of the control, such as OnMouseEnter.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    if (mi.Name == name && mi.GetParameters().Length == args.Length)
+                    {
+                        try { return mi.Invoke(target, args); }
+                        catch (TargetInvocationException e) { throw e.InnerException; }
+                    }
+                }
+            }
+            throw new MissingMethodException(target.GetType().Name, name);
+        }
+
+        /// <summary>Reads a non-public field.</summary>
+        public static object Field(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (fi != null) return fi.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>Lets timers and queued messages run for a while.</summary>
+        public static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+    }
+}
