@@ -49,13 +49,19 @@ namespace zalsaTec.Example
             edit2.TrackValueChaned += (s, e) => Print("TrackEditBarEx2 TrackValueChaned " + edit2.Value);
             var edit3 = new TrackEditBarEx3 { PercentMode = true };
             edit3.TrackValueChaned += (s, e) => Print("TrackEditBarEx3 TrackValueChaned " + edit3.Value);
-            var check2 = new TrackCheckBar2 { ShowCheckBox = true, Title = "TrackCheckBar2" };
+            var check = new TrackCheckBar { ShowCheckBox = true, Size = new Size(230, 40) };
+            check.CheckedChanged += (s, e) => Print("TrackCheckBar CheckedChanged " + check.Checked);
+            check.TrackValueChanged += (s, e) => Print("TrackCheckBar TrackValueChanged " + check.Value);
+            var check2 = new TrackCheckBar2 { ShowCheckBox = true, Title = "TrackCheckBar2", Size = new Size(230, 40) };
             check2.CheckedChanged += (s, e) => Print("TrackCheckBar2 CheckedChanged " + check2.Checked);
             check2.TrackValueChanged += (s, e) => Print("TrackCheckBar2 TrackValueChanged " + check2.Value);
-            var check3 = new TrackCheckBar3 { ShowCheckBox = true, Title = "TrackCheckBar3" };
+            var check3 = new TrackCheckBar3 { ShowCheckBox = true, Title = "TrackCheckBar3", Size = new Size(230, 40) };
             check3.CheckedChanged += (s, e) => Print("TrackCheckBar3 CheckedChanged " + check3.Checked);
             check3.TrackValueChanged += (s, e) => Print("TrackCheckBar3 TrackValueChanged " + check3.Value);
-            flow.Controls.AddRange(new Control[] { track, track2, track3, track4, edit2, edit3, check2, check3 });
+            var check4 = new TrackCheckBar4 { ShowCheckBox = true, Title = "TrackCheckBar4", Size = new Size(230, 40) };
+            check4.CheckedChanged += (s, e) => Print("TrackCheckBar4 CheckedChanged " + check4.Checked);
+            check4.TrackValueChanged += (s, e) => Print("TrackCheckBar4 TrackValueChanged " + check4.Value);
+            flow.Controls.AddRange(new Control[] { track, track2, track3, track4, edit2, edit3, check, check2, check3, check4 });
 
             Application.Run(form);
         }

@@ -35,6 +35,8 @@ namespace zalsaTec.Tests
         /// <summary>Sends a window message (WM_MOUSEMOVE, WM_LBUTTONDOWN, ...) with a client point.</summary>
         public static void Send(Control c, int msg, int wParam, int x, int y)
         {
+            // Some controls read the pointer from Cursor.Position rather than from the message.
+            Cursor.Position = c.PointToScreen(new System.Drawing.Point(x, y));
             Message m = Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)((y << 16) | (x & 0xFFFF)));
             Call(c, "WndProc", m);
         }
@@ -54,6 +56,24 @@ namespace zalsaTec.Tests
                 }
             }
             throw new MissingMethodException(target.GetType().Name, name);
+        }
+
+        /// <summary>Reads a property, public or not.</summary>
+        public static object Prop(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                PropertyInfo pi = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (pi != null) return pi.GetValue(target, null);
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
+        /// <summary>The centre of a control's non-public rectangle property, such as PlusRectF.</summary>
+        public static System.Drawing.Point Centre(Control c, string rect)
+        {
+            var r = (System.Drawing.RectangleF)Prop(c, rect);
+            return new System.Drawing.Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2));
         }
 
         /// <summary>Reads a non-public field.</summary>

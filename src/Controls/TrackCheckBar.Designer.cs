@@ -19,7 +19,7 @@ namespace zalsaTec.Controls {
         #region 组件设计器生成的代码
 
         private void InitializeComponent() {
-            this.track = new TrackEditBarEx();
+            this.track = new TrackEditBarEx2();
             this.SuspendLayout();
             // 
             // track
@@ -47,6 +47,6 @@ namespace zalsaTec.Controls {
 
         #endregion
 
-        private TrackEditBarEx track;
+        private TrackEditBarEx2 track;
     }
 }

@@ -7,7 +7,7 @@ namespace zalsaTec.Controls
 {
     /// <summary>
     /// Composite control: this control paints a caption and an optional round check box in its top
-    /// row, and hosts a TrackEditBarEx4 child below it. Most bar-related properties pass straight
+    /// row, and hosts a TrackEditBarEx3 child below it. Most bar-related properties pass straight
     /// through to that child.
     /// </summary>
     [ToolboxBitmap(typeof(TrackBar))]
@@ -25,7 +25,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 滚动条
         /// </summary>
-        private TrackEditBarEx4 track;
+        private TrackEditBarEx3 track;
 
         /// <summary>
         /// These fields are assigned directly, bypassing the Checked setter. No child Enabled state
@@ -942,7 +942,7 @@ namespace zalsaTec.Controls
         #region 组件设计器生成的代码
         private void InitializeComponent()
         {
-            this.track = new TrackEditBarEx4();
+            this.track = new TrackEditBarEx3();
             this.SuspendLayout();
             // 
             // track

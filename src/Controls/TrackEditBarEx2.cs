@@ -44,7 +44,7 @@ namespace zalsaTec.Controls
             // both parts start out showing the same value.
             this.numBox.Min = (int)this.track.Min;
             this.numBox.Max = (int)this.track.Max;
-            this.numBox.Text = this.track.Text;
+            this.numBox.Text = this.track.ValueText;
             this.mPercentMode = false;
             // Handlers are attached only after the first sync, so the start-up text assignment
             // cannot reach them.
@@ -80,8 +80,7 @@ namespace zalsaTec.Controls
         public override Color ForeColor
         {
             get { return base.ForeColor; }
-            // The label is included, so this setter also restores its colour after
-            // OnEnabledChanged has greyed it.
+            // The label is included, so it follows the new colour too.
             set { base.ForeColor = value; this.track.ForeColor = value; this.numBox.ForeColor = value; this.label.ForeColor = value; }
         }
         /// <summary>
@@ -339,7 +338,7 @@ namespace zalsaTec.Controls
             get { return (int)this.track.Min; }
             // The box text is read from the track after the bound changes, so the box shows
             // whatever value the track holds now.
-            set { this.track.Min = value; this.numBox.Min = value; this.numBox.Text = this.track.Text; }
+            set { this.track.Min = value; this.numBox.Min = value; this.numBox.Text = this.track.ValueText; }
         }
         /// <summary>
         /// 获取或设置最大值
@@ -350,7 +349,7 @@ namespace zalsaTec.Controls
             get { return (int)this.track.Max; }
             // Same order as Min: set the track first, then the box bounds, then refresh the box
             // text from the track.
-            set { this.track.Max = value; this.numBox.Max = value; this.numBox.Text = this.track.Text; }
+            set { this.track.Max = value; this.numBox.Max = value; this.numBox.Text = this.track.ValueText; }
         }
         /// <summary>
         /// 获取或设置当前值:int类型
@@ -493,12 +492,10 @@ namespace zalsaTec.Controls
         /// <param name="e"></param>
         protected override void OnEnabledChanged(EventArgs e)
         {
-            if (!this.Enabled)
-            {
-                // Only the label is recoloured here; the track and box handle their own disabled
-                // look.
-                label.ForeColor = DisableColor;
-            }
+            // Only the label is recoloured here: greyed when disabled, and given the box's colour
+            // (which ForeColor keeps in step) back when enabled; the track and box handle their
+            // own disabled look.
+            label.ForeColor = this.Enabled ? this.numBox.ForeColor : DisableColor;
             base.OnEnabledChanged(e);
         }
 

@@ -209,7 +209,7 @@ namespace zalsaTec.Controls {
         public string ValueText {
             get { return mValue.ToString(); }
             set {
-                if (Text != value) {
+                if (ValueText != value) {
                     int result = 0;
                     bool canParse = Int32.TryParse(value, out result);
                     if (canParse) {
@@ -466,7 +466,7 @@ namespace zalsaTec.Controls {
                 } else if (BarRectF.Contains(PointToClient(Cursor.Position))) {
                     BarStatus = value;
                     const ButtonStatus normalStatus = ButtonStatus.Default;
-                    BarStatus = SliderStatus = PlusStatus = MinusStatus = normalStatus;
+                    SliderStatus = PlusStatus = MinusStatus = normalStatus;
                 } else {
                     const ButtonStatus normalStatus = ButtonStatus.Default;
                     BarStatus = SliderStatus = PlusStatus = MinusStatus = normalStatus;
@@ -627,8 +627,7 @@ namespace zalsaTec.Controls {
             var brush = new LinearGradientBrush(SliderRectF, ColorLinear1, ColorLinear2, LinearGradientMode.Horizontal);
             brush.SetBlendTriangularShape(0.5f);
             if (!Enabled) {
-                brush.LinearColors[0] = Util.DisableColor;
-                brush.LinearColors[1] = Util.DisableColor;
+                brush.LinearColors = new Color[] { Util.DisableColor, Util.DisableColor };
             }
             g.FillEllipse(brush, SliderRectF);
             brush.Dispose();

@@ -661,7 +661,7 @@ namespace zalsaTec.Controls
             get { return mValue.ToString(); }
             set
             {
-                if (Text != value)
+                if (ValueText != value)
                 {
                     int newValue = 0;
                     // Text that does not parse as an int leaves Value unchanged.

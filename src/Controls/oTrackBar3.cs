@@ -574,7 +574,7 @@ namespace zalsaTec.Controls
 			// numbers go through Value, so they are clamped and raise the event.
 			set
 			{
-				if (Text != value)
+				if (ValueText != value)
 				{
 					int val = 0;
 					bool b = int.TryParse(value, out val);
@@ -814,7 +814,7 @@ namespace zalsaTec.Controls
 					else if (BarRectF.Contains(pt))
 					{
 						BarStatus = value;
-						BarStatus = SliderStatus = ButtonStatus.Default;
+						SliderStatus = ButtonStatus.Default;
 						PlusStatus = MinusStatus = ButtonStatus.Default;
 					}
 					else

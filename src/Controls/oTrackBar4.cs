@@ -616,10 +616,9 @@ namespace zalsaTec.Controls
             get { return mValue.ToString(); }
             set
             {
-                // Compares against the control's Text, not the current value text, so the setter
-                // parses whenever the two differ; unparsable strings are ignored and leave Value
-                // unchanged.
-                if (Text != value)
+                // Compares against the current value text; unparsable strings are ignored and
+                // leave Value unchanged.
+                if (ValueText != value)
                 {
                     int v = 0;
                     bool b = int.TryParse(value, out v);

@@ -75,7 +75,7 @@ namespace zalsaTec.Controls
         public int Value { get { return mValue; } set { if (mValue != value) { value = Math.Max(this.mMin, Math.Min(this.mMax, value)); mValue = value; Invalidate(); if (TrackValueChaned != null) { TrackValueChaned(this, null); } } } }
 
         [Category("Custom"), Description("获取或设置当前值:string类型"), DefaultValue("1")]
-        public string ValueText { get { return this.mValue.ToString(); } set { if (Text != value) { int result = 0; bool ret = int.TryParse(value, out result); if (ret) { this.Value = result; } } } }
+        public string ValueText { get { return this.mValue.ToString(); } set { if (ValueText != value) { int result = 0; bool ret = int.TryParse(value, out result); if (ret) { this.Value = result; } } } }
 
         [Category("Custom"), Description(" 获取或设置当前值占总值的比例"), DefaultValue(0)]
         public float Percent { get { float result = (float)(Value - mMin) / (float)(mMax - mMin); return result; } set { if (this.Percent != value) { this.Value = (int)((mMax - mMin) * value) + mMin; } } }
@@ -407,8 +407,7 @@ namespace zalsaTec.Controls
 
             if (!Enabled)
             {
-                b.LinearColors[0] = Util.DisableColor;
-                b.LinearColors[1] = Util.DisableColor;
+                b.LinearColors = new Color[] { Util.DisableColor, Util.DisableColor };
             }
             g.FillEllipse(b, this.SliderRectF);
             b.Dispose(); b = null;

@@ -40,7 +40,7 @@ namespace zalsaTec.Controls
             // value.
             numBox.Min = track.Min;
             numBox.Max = track.Max;
-            numBox.Text = track.Text;
+            numBox.Text = track.ValueText;
 
             mPercentMode = false;
             
@@ -343,7 +343,7 @@ namespace zalsaTec.Controls
                 // shows the track's text.
                 this.track.Min = value;
                 this.numBox.Min = value;
-                this.numBox.Text = track.Text;
+                this.numBox.Text = track.ValueText;
             }
         }
 
@@ -356,7 +356,7 @@ namespace zalsaTec.Controls
             {
                 this.track.Max = value;
                 this.numBox.Max = value;
-                this.numBox.Text = track.Text;
+                this.numBox.Text = track.ValueText;
             }
         }
 
@@ -490,12 +490,9 @@ namespace zalsaTec.Controls
 
         protected override void OnEnabledChanged(EventArgs e)
         {
-            if (!Enabled)
-            {
-                // Only the percent label is greyed here; restoring its colour on re-enable is left
-                // to ForeColor.
-                label.ForeColor = DisableColor;
-            }
+            // Only the percent label is recoloured here: greyed when disabled, and given the
+            // box's colour (which ForeColor keeps in step) back when enabled again.
+            label.ForeColor = Enabled ? numBox.ForeColor : DisableColor;
             base.OnEnabledChanged(e);
         }
 
