@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using zalsaTec.Controls;
+using zalsaTec.Forms;
 
 namespace zalsaTec.Example
 {
@@ -14,8 +15,9 @@ namespace zalsaTec.Example
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            var form = new Form { Text = "zalsaTec", Size = new Size(1000, 700), BackColor = Color.DimGray };
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            var form = new SkinForm { Text = "zalsaTec", Size = new Size(1000, 700), BackColor = Color.DimGray };
+            form.BackgroundDrawModeChanged += (s, e) => Print("SkinForm BackgroundDrawModeChanged " + form.BackgroundDrawMode);
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, BackColor = Color.Transparent };
             form.Controls.Add(flow);
 
             var buttonEx = new ButtonEx { Text = "ButtonEx", Size = new Size(90, 28) };
@@ -63,7 +65,34 @@ namespace zalsaTec.Example
             check4.TrackValueChanged += (s, e) => Print("TrackCheckBar4 TrackValueChanged " + check4.Value);
             flow.Controls.AddRange(new Control[] { track, track2, track3, track4, edit2, edit3, check, check2, check3, check4 });
 
+            var picker = new ColorPicker();
+            picker.SelectedColorChanged += (s, e) => Print("ColorPicker SelectedColorChanged " + picker.SelectedRGBColor);
+            var colorControl = new ColorControl();
+            colorControl.SelectedColorIndexChanged += (s, e) => Print("ColorControl SelectedColorIndexChanged " + colorControl.SelectedColor);
+            var colorTable = new ColorTableEx { Size = new Size(200, 60) };
+            colorTable.SelectedColorIndexChanged += (s, e) => Print("ColorTableEx SelectedColorIndexChanged " + colorTable.SelectedColor);
+            flow.Controls.AddRange(new Control[] { picker, colorControl, colorTable });
+
+            // The dock panel floats over the window and docks into its lower right corner.
+            var dock = new DockPanel(form, form)
+            {
+                Text = "DockPanel", DockRegion = new Rectangle(600, 520, 365, 115), NormalSize = new Size(365, 115), AllSize = new Size(365, 200), Size = new Size(365, 115),
+                FoldImage = Swatch(Color.Gold), ExpandImage = Swatch(Color.LightGreen), DockImage = Swatch(Color.SkyBlue), UnDockImage = Swatch(Color.Salmon)
+            };
+            dock.EnterDockRegion += (s, e) => Print("DockPanel EnterDockRegion");
+            dock.LeaveDockRegion += (s, e) => Print("DockPanel LeaveDockRegion");
+            dock.StartDocking += (s, e) => Print("DockPanel StartDocking");
+            dock.StartUnDocking += (s, e) => Print("DockPanel StartUnDocking");
+            form.Shown += (s, e) => { dock.Show(); dock.Location = new Point(form.Left + 600, form.Top + 300); };
+
             Application.Run(form);
+        }
+
+        static Image Swatch(Color color)
+        {
+            var image = new Bitmap(12, 12);
+            using (var g = Graphics.FromImage(image)) g.Clear(color);
+            return image;
         }
 
         static void Print(string line)

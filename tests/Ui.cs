@@ -87,6 +87,34 @@ namespace zalsaTec.Tests
             throw new MissingFieldException(target.GetType().Name, name);
         }
 
+        /// <summary>
+        /// Runs open(), which shows a modal dialog of type T, and runs inside(dialog) while that
+        /// dialog is up; the dialog is closed afterwards if it is still open.
+        /// </summary>
+        public static void WhileModal<T>(Action open, Action<T> inside) where T : Form
+        {
+            Exception error = null;
+            bool seen = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f is T && f.Visible) dialog = (T)f;
+                if (dialog == null) return;
+                timer.Stop();
+                seen = true;
+                try { inside(dialog); }
+                catch (Exception ex) { error = ex; }
+                if (dialog.Visible) dialog.Close();
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            if (error != null) throw error;
+            Assert.True(seen, typeof(T).Name + " was not shown");
+        }
+
         /// <summary>Lets timers and queued messages run for a while.</summary>
         public static void Pump(int milliseconds)
         {

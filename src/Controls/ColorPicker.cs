@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using zalsaTec.Utility;
 using System.Drawing.Drawing2D;
-using Colorful;
-using zalsaTec.Utility.Structure;
 
 
 namespace zalsaTec.Controls
@@ -42,7 +40,7 @@ namespace zalsaTec.Controls
         #region 与主颜色面板交互
         public void AddUserColor(Color c)
         {
-            this.colorTableEx.AddCustomColor(SelectedRGBColor);
+            this.colorTableEx.AddCustomColor(c);
         }
 
         public bool ColorExsitsUserColors(Color c)

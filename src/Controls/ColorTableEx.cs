@@ -317,9 +317,9 @@ namespace zalsaTec.Controls
                 int column = (clientPoint.X - padding.Left - border) / boxSize.Width;
                 int row = (clientPoint.Y - padding.Top - border) / boxSize.Height;
                 int index = row * mColumns + column;
-                // A point past the last color keeps the current selection, so a click in empty
-                // space changes nothing.
-                if (index < 0 || index >= mListColor.Count)
+                // A point past the last color, or right of the last column, keeps the current
+                // selection, so a click in empty space or the padding changes nothing.
+                if (index < 0 || index >= mListColor.Count || column >= mColumns)
                     return mSelectedIndex;
                 else
                     return index;

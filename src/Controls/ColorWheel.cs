@@ -88,12 +88,14 @@ namespace zalsaTec.Controls
         }
 
         /// <summary>
-        /// Only Lightness comes from the bar. Hue and saturation are those of a newly constructed
-        /// HSLColor.
+        /// Lightness comes from the bar, and hue and saturation from the wheel, so dragging the bar
+        /// keeps the current hue.
         /// </summary>
         private void colorBarHSL_SelectedValueChanged(object sender, EventArgs e)
         {
             HSLColor temp = new HSLColor();
+            temp.Hue = colorWheelBox.SelectedHSLColor.Hue;
+            temp.Saturation = colorWheelBox.SelectedHSLColor.Saturation;
             temp.Lightness = colorBarHSL.SelectedHSLColor.Lightness;
             this.SelectedHSLColor = temp;
         }

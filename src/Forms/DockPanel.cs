@@ -662,8 +662,10 @@ namespace zalsaTec.Forms
         {
             base.OnLocationChanged(e);
             // The events fire only on transitions, not on every move. mInDockRegion changes only
-            // when the matching event has a subscriber.
-            if (mDockOwner != null)
+            // when the matching event has a subscriber. A panel inside the container (not
+            // top-level) is placed in the container's coordinates, so its own moves leave the dock
+            // as it is.
+            if (mDockOwner != null && TopLevel)
             {
                 if (CanDock)
                 {
@@ -711,14 +713,16 @@ namespace zalsaTec.Forms
                 InvalidateTitleBar();
             }
 
-            // Dragging with the left button undocks first, so the move is in screen coordinates.
-            // The offset is measured from the press point saved in OnMouseDown, so the grab point
-            // stays under the cursor.
+            // Dragging with the left button undocks first, at the same place on screen, so the move
+            // is in screen coordinates. The offset is measured from the press point saved in
+            // OnMouseDown, so the grab point stays under the cursor.
             if (e.Button == MouseButtons.Left)
             {
                 if (mIsDock)
                 {
+                    Point screen = mDockOwner.PointToScreen(Location);
                     IsDock = false;
+                    Location = screen;
                 }
                 Point p = new Point(e.X - mTempMousePoint.X, e.Y - mTempMousePoint.Y);
                 Location = new Point(Location.X + p.X, Location.Y + p.Y);
@@ -787,9 +791,8 @@ namespace zalsaTec.Forms
                 child.TopLevel = false;
                 child.Parent = container;
                 container.Controls.Add(child);
-                // Tag must hold a boxed int, or this cast throws. The index puts the panel at a
-                // set position among the container's children.
-                this.Parent.Controls.SetChildIndex(child, (int)this.Tag);
+                // ChidlIndex puts the panel at a set position among the container's children.
+                this.Parent.Controls.SetChildIndex(child, this.ChidlIndex);
             }
             else
             {

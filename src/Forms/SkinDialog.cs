@@ -144,6 +144,7 @@ namespace zalsaTec.Forms
             // owner window.
             SyncForm = this;
             (Owner as SynchroForm).SyncForm = this;
+            if (BackgroundDrawModeChanged != null) BackgroundDrawModeChanged(this, null);
         }
 
         private void SetBakcImg(Image img)
@@ -155,6 +156,7 @@ namespace zalsaTec.Forms
 
             SyncForm = this;
             (Owner as SynchroForm).SyncForm = this;
+            if (BackgroundDrawModeChanged != null) BackgroundDrawModeChanged(this, null);
         }
     }
 
