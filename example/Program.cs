@@ -15,7 +15,7 @@ namespace zalsaTec.Example
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            var form = new SkinForm { Text = "zalsaTec", Size = new Size(1000, 700), BackColor = Color.DimGray };
+            var form = new SkinForm { Text = "zalsaTec", Size = new Size(1200, 820), BackColor = Color.DimGray };
             form.BackgroundDrawModeChanged += (s, e) => Print("SkinForm BackgroundDrawModeChanged " + form.BackgroundDrawMode);
             var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, BackColor = Color.Transparent };
             form.Controls.Add(flow);
@@ -73,6 +73,18 @@ namespace zalsaTec.Example
             colorTable.SelectedColorIndexChanged += (s, e) => Print("ColorTableEx SelectedColorIndexChanged " + colorTable.SelectedColor);
             flow.Controls.AddRange(new Control[] { picker, colorControl, colorTable });
 
+            var combo = new ComboBoxEx { Width = 150 };
+            combo.Items.AddRange(new object[] { "One", "Two", "Three" });
+            combo.SelectedIndexChanged += (s, e) => Print("ComboBoxEx SelectedIndexChanged " + combo.SelectedItem);
+            var list = new ListViewEx { View = View.Details, Size = new Size(300, 200) };
+            list.Columns.Add("Name", 280);
+            list.UpdateDir(args.Length > 0 ? args[0] : Environment.CurrentDirectory);
+            Print("ListViewEx items " + list.Items.Count);
+            var screens = new ScreenPanel { SplitMode = zalsaTec.Utility.Enum.SplitMode.FourScreen, Size = new Size(300, 200) };
+            screens.SelectedSplitScreenIndexChanged += (s, e) => Print("ScreenPanel SelectedSplitScreenIndexChanged " + Panes(screens.SelectedScreens));
+            screens.SplitModeChanged += (s, e) => Print("ScreenPanel SplitModeChanged " + screens.SplitMode + " " + Panes(screens.SelectedScreens));
+            flow.Controls.AddRange(new Control[] { combo, list, screens });
+
             // The dock panel floats over the window and docks into its lower right corner.
             var dock = new DockPanel(form, form)
             {
@@ -86,6 +98,11 @@ namespace zalsaTec.Example
             form.Shown += (s, e) => { dock.Show(); dock.Location = new Point(form.Left + 600, form.Top + 300); };
 
             Application.Run(form);
+        }
+
+        static string Panes(PanelEx[] panes)
+        {
+            return string.Join(",", Array.ConvertAll(panes, p => p.Index.ToString()));
         }
 
         static Image Swatch(Color color)

@@ -39,6 +39,28 @@ namespace zalsaTec.Tests
         }
 
         [Fact]
+        public void IsDefaultButtonSelectsOnlyWhenTrue()
+        {
+            var a = new oButton();
+            int changes = 0;
+            a.SelectedValueChanged += (s, e) => changes++;
+            a.IsDefaultButton = false;
+            Assert.False(a.Selected);
+            Assert.Equal(0, changes);
+            a.IsDefaultButton = true;
+            Assert.True(a.Selected);
+        }
+
+        [Fact]
+        public void PopupImagesComeFromTheButtonStrip()
+        {
+            var type = typeof(oButton).Assembly.GetType("zalsaTec.Controls.PopupContainerImages");
+            var list = (ImageList)type.GetMethod("ImageList").Invoke(null, null);
+            Assert.Equal(2, list.Images.Count);
+            Assert.Equal(new Size(16, 16), list.ImageSize);
+        }
+
+        [Fact]
         public void TipButtonHoverShowsItsTextAsTooltip()
         {
             var b = new TipButton { Text = "tip" };

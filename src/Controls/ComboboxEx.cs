@@ -403,8 +403,9 @@ namespace zalsaTec.Controls
             sf.FormatFlags = StringFormatFlags.NoWrap;
             Brush brush = new SolidBrush(this.ForeColor);
             // Draws the selected item's display text rather than Text, so it works when no edit
-            // control exists. With no selection the text is empty.
-            string text = this.GetItemText(this.SelectedItem);
+            // control exists. With no selection the text is empty (Mono's GetItemText throws on
+            // null rather than returning "").
+            string text = this.SelectedItem == null ? string.Empty : this.GetItemText(this.SelectedItem);
             Font font = this.Font;
             // 4 px of left padding inside the edit area.
             rect.Offset(4, 0);

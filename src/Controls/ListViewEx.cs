@@ -210,9 +210,8 @@ namespace zalsaTec.Controls
             {
                 try
                 {
-                    // Clear removes columns as well as items, unlike the Items.Clear used for
-                    // drives.
-                    this.Clear();
+                    // Only the items are cleared, as for drives, so the Details columns stay.
+                    this.Items.Clear();
                     ImageList imgListDecide = this.ImageListDecide;
                     DirectoryInfo dir = new DirectoryInfo(fileDir);
                     if (filter.Contains(".all") || filter.Contains(".folder"))// add directory

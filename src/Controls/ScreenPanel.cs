@@ -766,10 +766,11 @@ namespace zalsaTec.Controls
             switch (mode)
             {
                 case SplitMode.OneScreen:
-                    // Width is used for both sides here, so the single pane is square. With a
-                    // 278x250 control and no frame, it is 278x278.
+                    // The single pane fills the control inside the frame. With a 278x250
+                    // control and no frame, it is 278x250.
                     x = y = FrameWidth;
-                    w = h = this.Width - FrameWidth * 2;
+                    w = this.Width - FrameWidth * 2;
+                    h = this.Height - FrameWidth * 2;
                     mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
                     SetScreenPostion(mDispalyScreens[0], x, y, w, h);
                     break;
@@ -1141,6 +1142,8 @@ namespace zalsaTec.Controls
         {
             if (disposing)
             {
+                // The filter added in OnLoad would otherwise keep reaching a disposed control.
+                Application.RemoveMessageFilter(this);
                 if (mPline != null)
                 {
                     // The pen is created in InitMember and owned by this control, so it is

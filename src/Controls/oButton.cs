@@ -77,9 +77,10 @@ namespace zalsaTec.Controls
             set
             {
                 mIsDefaultButton = value;
-                // Marking a button as default selects it at once. Before the handle exists,
-                // ExclusionContainer is still null, so no siblings are deselected at that point.
-                Selected = true;
+                // Marking a button as default selects it at once; unmarking leaves it as it is.
+                // Before the handle exists, ExclusionContainer is still null, so no siblings are
+                // deselected at that point.
+                if (value) Selected = true;
             }
         }
         /// <summary>
