@@ -39,6 +39,22 @@ namespace zalsaTec.Tests
         }
 
         [Fact]
+        public void LabelTipButtonWritesItsTextBesideTheButton()
+        {
+            var b = new LabelTipButton { Text = "caption", Size = new Size(140, 22), ForeColor = Color.Red, BackColor = Color.White };
+            using (Ui.Host(b))
+            using (var bmp = new Bitmap(b.Width, b.Height))
+            {
+                b.DrawToBitmap(bmp, new Rectangle(Point.Empty, b.Size));
+                int red = 0;
+                for (int x = b.ButtonSize.Width + b.TextDistance; x < b.Width; x++)
+                    for (int y = 0; y < b.Height; y++)
+                        if (bmp.GetPixel(x, y).R > 200 && bmp.GetPixel(x, y).G < 100) red++;
+                Assert.True(red > 20);
+            }
+        }
+
+        [Fact]
         public void IsDefaultButtonSelectsOnlyWhenTrue()
         {
             var a = new oButton();
