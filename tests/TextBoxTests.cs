@@ -30,6 +30,9 @@ namespace zalsaTec.Tests
             var backspace = new KeyPressEventArgs('\b');
             Ui.Call(box, "OnKeyPress", backspace);
             Assert.False(backspace.Handled);
+            var enter = new KeyPressEventArgs('\r');
+            Ui.Call(box, "OnKeyPress", enter);
+            Assert.True(enter.Handled);
         }
 
         [Fact]

@@ -75,8 +75,9 @@ namespace zalsaTec.Controls
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // Digits and editing keys (backspace and the other control characters) only.
-            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+            // Digits and editing keys (backspace and the other control characters but a line
+            // break) only.
+            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar) || e.KeyChar == '\r' || e.KeyChar == '\n')
             {
                 e.Handled = true;
             }
