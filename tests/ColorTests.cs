@@ -79,6 +79,23 @@ namespace zalsaTec.Tests
         }
 
         [Fact]
+        public void DigitsTypedAfterAZeroFollowIt()
+        {
+            var picker = new ColorPicker();
+            using (Ui.Host(picker))
+            {
+                picker.SelectedRGBColor = Color.FromArgb(10, 0, 30);
+                var box = (TextBox)Ui.Field(Ui.Field(picker, "colorValue"), "txtG");
+                box.Focus();
+                box.SelectionStart = 1;
+                foreach (char c in "20")
+                    Ui.Send(box, 0x0102, c, 0, 0);
+                Assert.Equal("20", box.Text);
+                Assert.True(picker.SelectedRGBColor.IsSameRGBColor(Color.FromArgb(10, 20, 30)));
+            }
+        }
+
+        [Fact]
         public void WheelKeepsTheLightnessAndTheBarKeepsTheHue()
         {
             var picker = new ColorPicker();

@@ -55,9 +55,9 @@ namespace zalsaTec.Controls
                     // mColor is updated before the boxes because each channel handler rebuilds the
                     // colour from the other two channels of mColor.
                     this.mColor = color;
-                    this.txtR.Text = color.R.ToString();
-                    this.txtG.Text = color.G.ToString();
-                    this.txtB.Text = color.B.ToString();
+                    SetBoxText(this.txtR, color.R);
+                    SetBoxText(this.txtG, color.G);
+                    SetBoxText(this.txtB, color.B);
 
                     // Raised only on an actual RGB change, with null event args.
                     if (this.ColorValueChaned != null)
@@ -182,6 +182,18 @@ namespace zalsaTec.Controls
                 label = lbG.Width >= lbB.Width ? lbG : lbB;
                 return label;
             }
+        }
+
+        /// <summary>
+        /// 写入通道文本框，光标留在原处
+        /// </summary>
+        private static void SetBoxText(NumTextBox box, byte value)
+        {
+            // The box being typed in is rewritten too ("02" becomes "2"), so the caret is kept
+            // where it was, at most at the end, and the next digit goes where the user typed.
+            int caret = box.SelectionStart;
+            box.Text = value.ToString();
+            box.SelectionStart = Math.Min(caret, box.TextLength);
         }
 
         #endregion
