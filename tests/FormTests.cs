@@ -112,6 +112,17 @@ namespace zalsaTec.Tests
             return dock;
         }
 
+        /// <summary>The colour on the screen in the panel's title bar: it shows only when the panel does.</summary>
+        static Color TitleBarOnScreen(DockPanel dock)
+        {
+            Ui.Pump(200);
+            using (var bmp = new Bitmap(1, 1))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(dock.Left + 100, dock.Top + 5, 0, 0, bmp.Size);
+                return bmp.GetPixel(0, 0);
+            }
+        }
+
         [Fact]
         public void ButtonDocksAndUndocks()
         {
@@ -127,6 +138,7 @@ namespace zalsaTec.Tests
                 Ui.Click(pbDock, 2, 2);
                 Assert.False(dock.IsDock);
                 Assert.True(dock.TopLevel);
+                Assert.Equal(dock.TitleBarColorDefault.ToArgb(), TitleBarOnScreen(dock).ToArgb());
             }
         }
 
@@ -155,6 +167,7 @@ namespace zalsaTec.Tests
                 Ui.Move(dock, 60, 405, true);
                 Assert.False(dock.IsDock);
                 Assert.Equal(new Point(screen.X + 10, screen.Y + 400), dock.Location);
+                Assert.Equal(dock.TitleBarColorDefault.ToArgb(), TitleBarOnScreen(dock).ToArgb());
             }
         }
 

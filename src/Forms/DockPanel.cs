@@ -723,6 +723,10 @@ namespace zalsaTec.Forms
                     Point screen = mDockOwner.PointToScreen(Location);
                     IsDock = false;
                     Location = screen;
+                    // Undocking made the window anew, and the new one takes the mouse over to go
+                    // on with the drag.
+                    Capture = false;
+                    Capture = true;
                 }
                 Point p = new Point(e.X - mTempMousePoint.X, e.Y - mTempMousePoint.Y);
                 Location = new Point(Location.X + p.X, Location.Y + p.Y);
@@ -798,6 +802,9 @@ namespace zalsaTec.Forms
             {
                 child.Parent = null;
                 child.TopLevel = true;
+                // Mono only stores the TopLevel flag and leaves the window where clearing Parent
+                // put it, out of sight, so the window is made anew as a top-level one.
+                if (IsHandleCreated) RecreateHandle();
                 // Restores the owner form from the constructor, so the floating panel keeps its
                 // owner after leaving the container.
                 child.Owner = mOwner;
