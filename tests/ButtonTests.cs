@@ -90,6 +90,12 @@ namespace zalsaTec.Tests
                 Ui.Pump(100);
                 Ui.Call(b, "OnMouseLeave", System.EventArgs.Empty);
                 Assert.False(tip.Active);
+
+                // The tooltip decides whether to show while MouseEnter is raised, on every hover.
+                bool activeOnEnter = false;
+                b.MouseEnter += (s, e) => activeOnEnter = tip.Active;
+                Ui.Call(b, "OnMouseEnter", System.EventArgs.Empty);
+                Assert.True(activeOnEnter);
             }
         }
     }

@@ -38,8 +38,9 @@ namespace zalsaTec.Controls
         protected override void OnMouseEnter(EventArgs e)
         {
             //鼠标悬停事件 
-            base.OnMouseEnter(e);
+            // Active first: the tooltip decides whether to show while MouseEnter is raised.
             mTip.Active = true;
+            base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
