@@ -29,6 +29,7 @@ typedef struct {
 
 /* The width of a vertical scroll bar, which is also the combo box's button width. */
 #define SCROLLBAR_WIDTH 16
+#define STATE_SYSTEM_PRESSED 0x8
 
 static Display *display(void)
 {
@@ -64,14 +65,13 @@ int GetWindowRect(Window w, RECT *rect)
 
 int GetComboBoxInfo(Window w, COMBOBOXINFO *info)
 {
-    int width, height;
-    Window root, parent, *children = NULL;
-    unsigned int count = 0;
+    int width, height, root_x, root_y, x, y;
+    Window root, parent, child, *children = NULL;
+    unsigned int count = 0, buttons = 0;
     if (!window_size(w, &width, &height)) return 0;
     info->hwndCombo = w;
     info->hwndEdit = 0;
     info->hwndList = 0;
-    info->stateButton = 0;
     info->rcButton.left = width > SCROLLBAR_WIDTH ? width - SCROLLBAR_WIDTH : 0;
     info->rcButton.top = 0;
     info->rcButton.right = width;
@@ -80,6 +80,12 @@ int GetComboBoxInfo(Window w, COMBOBOXINFO *info)
     info->rcItem.top = 0;
     info->rcItem.right = info->rcButton.left;
     info->rcItem.bottom = height;
+    /* STATE_SYSTEM_PRESSED while the left button is down with the pointer on the button. */
+    info->stateButton = 0;
+    if (XQueryPointer(display(), w, &root, &child, &root_x, &root_y, &x, &y, &buttons)
+        && (buttons & Button1Mask) && x >= info->rcButton.left && x < info->rcButton.right
+        && y >= info->rcButton.top && y < info->rcButton.bottom)
+        info->stateButton = STATE_SYSTEM_PRESSED;
     if (XQueryTree(display(), w, &root, &parent, &children, &count) && count > 0)
         info->hwndEdit = children[0];
     if (children) XFree(children);
