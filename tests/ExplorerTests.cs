@@ -120,6 +120,18 @@ namespace zalsaTec.Tests
                 Assert.NotEqual(Color.Orange.ToArgb(), thumb.GetPixel(45, 5).ToArgb());
                 Assert.Equal(Color.Orange.ToArgb(), thumb.GetPixel(45, 45).ToArgb());
             }
+
+            // A JPEG without a density unit, as Mono and many tools write it, reads with resolution 0.
+            string jpeg = Path.Combine(folder, "tall.jpg");
+            using (var bmp = new Bitmap(20, 40))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Blue);
+                bmp.Save(jpeg, ImageFormat.Jpeg);
+            }
+            using (Bitmap icon = ExplorerIcon.FromImage(jpeg, new Size(90, 90)).ToBitmap())
+                Assert.Equal(Color.White.ToArgb(), icon.GetPixel(5, 45).ToArgb());
+            using (var thumb = (Bitmap)new Thumbnail(90, 90).GetThumbnail(jpeg, IntPtr.Zero))
+                Assert.Equal(Color.White.ToArgb(), thumb.GetPixel(5, 45).ToArgb());
         }
 
         static string[] Names(ListView list)

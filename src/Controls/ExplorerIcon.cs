@@ -121,7 +121,10 @@ namespace zalsaTec.Controls
 
             Bitmap destBmp = null;
             destBmp = new Bitmap(maxDestSize.Width, maxDestSize.Height);
-            destBmp.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // An image read without a resolution (0, as from a JPEG with no density unit) leaves the
+            // new bitmap's own.
+            if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                destBmp.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             Graphics graphics = Graphics.FromImage(destBmp);
 
             Color backColor = Color.FromArgb(255, 255, 255, 255);//背景设为白色  

@@ -86,7 +86,10 @@ namespace zalsaTec.Controls
 
             Bitmap outBitmap = null;
             outBitmap = new Bitmap(rcWidth, rcHeight);
-            outBitmap.SetResolution(resultImage.HorizontalResolution, resultImage.VerticalResolution);
+            // An image read without a resolution (0, as from a JPEG with no density unit) leaves the
+            // new bitmap's own.
+            if (resultImage.HorizontalResolution > 0 && resultImage.VerticalResolution > 0)
+                outBitmap.SetResolution(resultImage.HorizontalResolution, resultImage.VerticalResolution);
             Graphics graphics = Graphics.FromImage(outBitmap);
 
             Color backColor = Color.FromArgb(255, 255, 255, 255);//背景设为白色  
