@@ -122,6 +122,16 @@ namespace zalsaTec.Tests
                 Assert.Equal(Lightness(lighter), picker.SelectedColorLightness, 2);
             }
         }
+        [Fact]
+        public void ChildrenLieInsideThePickerOnceItScales()
+        {
+            var picker = new ColorPicker();
+            using (Ui.Host(picker))
+            {
+                foreach (Control c in picker.Controls)
+                    Assert.True(picker.ClientRectangle.Contains(c.Bounds), c.Name + " " + c.Bounds + " outside " + picker.Size);
+            }
+        }
     }
 
     public class ColorControlTests

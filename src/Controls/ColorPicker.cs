@@ -24,6 +24,9 @@ namespace zalsaTec.Controls
         public ColorPicker()
         {
             InitializeComponent();
+            // The size rule ran while the font scaling still held the children at their designer
+            // bounds, so it is run again now that they are scaled.
+            OnSizeChanged(EventArgs.Empty);
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.DoubleBuffered = true;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
