@@ -94,6 +94,20 @@ namespace zalsaTec.Tests
                 }
             }
         }
+        [Fact]
+        public void TabButtonsShareTheBar()
+        {
+            using (var form = new SkinForm())
+            {
+                WithSkinDialog(form, dialog =>
+                {
+                    var tabBar = (Control)Ui.Field(dialog, "tabBar");
+                    // The selected tab sits 2 px lower by design, so only the widths are checked.
+                    foreach (Control tab in tabBar.Controls)
+                        Assert.True(tab.Left >= 0 && tab.Right <= tabBar.Width, tab.Bounds + " outside " + tabBar.Size);
+                });
+            }
+        }
     }
 
     public class DockPanelTests

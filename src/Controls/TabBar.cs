@@ -192,6 +192,15 @@ namespace zalsaTec.Controls
             base.OnResize(e);
             ResizeTabButton(this.mTabCount);
         }
+
+        /// <summary>
+        /// 缩放到字体后，子控件也被缩放了，因此再调整一次。
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            ResizeTabButton(this.mTabCount);
+        }
         /// <summary>
         /// TabButton上的点击事件处理函数
         /// </summary>
