@@ -194,12 +194,11 @@ namespace zalsaTec.Controls
         }
 
         /// <summary>
-        /// 缩放到字体后，子控件也被缩放了，因此再调整一次。
+        /// 按钮由ResizeTabButton按控件大小排列，因此缩放到字体时不再另行缩放它们。
         /// </summary>
-        protected override void OnLayout(LayoutEventArgs levent)
+        protected override bool ScaleChildren
         {
-            base.OnLayout(levent);
-            ResizeTabButton(this.mTabCount);
+            get { return false; }
         }
         /// <summary>
         /// TabButton上的点击事件处理函数
