@@ -46,6 +46,60 @@ namespace zalsaTec.Tests
             Color custom = Color.FromArgb(255, 12, 34, 56);
             picker.AddUserColor(custom);
             Assert.True(picker.ColorExsitsUserColors(custom));
+
+            // Past four user colours the oldest goes: after six, the second and fifth are kept.
+            for (int i = 1; i <= 5; i++)
+                picker.AddUserColor(Color.FromArgb(i, 2, 3));
+            Assert.False(picker.ColorExsitsUserColors(Color.FromArgb(1, 2, 3)));
+            Assert.True(picker.ColorExsitsUserColors(Color.FromArgb(2, 2, 3)));
+            Assert.True(picker.ColorExsitsUserColors(Color.FromArgb(5, 2, 3)));
+        }
+
+        [Fact]
+        public void AlphaOnlyChangesReachThePreviewAndRaiseTheEvent()
+        {
+            var picker = new ColorPicker();
+            using (Ui.Host(picker))
+            {
+                picker.SelectedRGBColor = Color.FromArgb(10, 20, 30);
+                var box = Ui.Field(picker, "colorBox");
+                int changes = 0;
+                picker.SelectedColorChanged += (s, e) => changes++;
+                picker.SelectedRGBColor = Color.FromArgb(100, 10, 20, 30);
+                Assert.Equal(1, changes);
+                Assert.Equal(100, ((Color)Ui.Prop(box, "Color")).A);
+                picker.Alpha = 50;
+                Assert.Equal(2, changes);
+                Assert.Equal(50, ((Color)Ui.Prop(box, "Color")).A);
+            }
+        }
+
+        [Fact]
+        public void TablesFromShortOrNoColourListsPaint()
+        {
+            foreach (Color[] colors in new[] { null, new[] { Color.Red } })
+                using (Ui.Host(new ColorTableEx(colors)))
+                    Application.DoEvents();
+        }
+
+        [Fact]
+        public void ExclusiveSwatchesDeselectEachOtherBesideOtherControls()
+        {
+            Type type = typeof(ColorPicker).Assembly.GetType("zalsaTec.Controls.ColorRectangle");
+            var a = (Control)Activator.CreateInstance(type);
+            var b = (Control)Activator.CreateInstance(type);
+            var panel = new Panel { Size = new Size(200, 100) };
+            b.Left = 100;
+            panel.Controls.AddRange(new[] { a, new Label(), b });
+            type.GetProperty("Exclusion").SetValue(a, true);
+            type.GetProperty("Exclusion").SetValue(b, true);
+            using (Ui.Host(panel))
+            {
+                Ui.Click(a, 5, 5);
+                Ui.Click(b, 5, 5);
+                Assert.False((bool)Ui.Prop(a, "Selected"));
+                Assert.True((bool)Ui.Prop(b, "Selected"));
+            }
         }
 
         [Fact]
@@ -57,6 +111,13 @@ namespace zalsaTec.Tests
                 Color before = table.SelectedColor;
                 Ui.Click(table, table.Width - 2, Swatch(table, 0, 0).Y);
                 Assert.Equal(before, table.SelectedColor);
+
+                // The selected box is where its swatch is drawn: the last pixel left of it is the
+                // swatch before.
+                Point p = Swatch(table, 3, 1);
+                Ui.Click(table, p.X, p.Y);
+                Ui.Click(table, p.X - table.SingleBoxSize.Width / 2 - 1, p.Y);
+                Assert.Equal(table.Colors[table.Columns + 2], table.SelectedColor);
             }
         }
 

@@ -111,8 +111,8 @@ namespace zalsaTec.Controls
             }
             set
             {
-                // Repaints only when Util.IsSameRGBColor reports a difference.
-                if (!Util.IsSameRGBColor(mCurColor, value))
+                // Repaints on any change, alpha included, so a translucent colour shows its split.
+                if (mCurColor.ToArgb() != value.ToArgb())
                 {
                     this.mCurColor = value;
                     Invalidate();

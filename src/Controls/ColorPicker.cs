@@ -70,8 +70,10 @@ namespace zalsaTec.Controls
             set
             {
                 // Child updates below can come back into this setter through their change
-                // handlers. The equality check ends that round trip.
-                if (!Util.IsSameRGBColor(SelectedRGBColor, value))
+                // handlers. The equality check ends that round trip. The alpha is compared with
+                // the preview's, which holds the last one applied, since SelectedRGBColor already
+                // reads a changed Opacity.
+                if (!Util.IsSameRGBColor(SelectedRGBColor, value) || this.colorBox.Color.A != value.A)
                 {
                     // The stored base colour is always opaque; alpha lives only in the opacity
                     // slider. It is stored before Opacity changes, so handlers that rebuild from
@@ -129,6 +131,7 @@ namespace zalsaTec.Controls
             set
             {
                 this.opacitySlider.Percent = value;
+                opacitySlider_SelectedValueChanged(this, EventArgs.Empty);
             }
         }
 

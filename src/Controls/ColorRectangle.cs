@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 using zalsaTec.Utility;
 
@@ -37,9 +38,8 @@ namespace zalsaTec.Controls
             if (Exclusion)
             {
                 mSelected = true;
-                // Every control in the parent must be a ColorRectangle, or the cast in this loop
-                // throws.
-                foreach (ColorRectangle c in this.Parent.Controls)
+                // Only the ColorRectangles among the parent's controls are deselected.
+                foreach (ColorRectangle c in this.Parent.Controls.OfType<ColorRectangle>())
                 {
                     if (c == this) continue;
                     // A sibling whose Exclusion is false ignores this, because the Selected setter

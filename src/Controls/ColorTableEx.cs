@@ -92,7 +92,12 @@ namespace zalsaTec.Controls
             SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
             mSingleBoxSize = new Size(12, 12);
 
-            if (colors.Length < 3) return;
+            // Fewer than three colors, or none, give the default table.
+            if (colors == null || colors.Length < 3)
+            {
+                InitMembers();
+                return;
+            }
 
             if (colors != null)
                 mListColor = new List<Color>(colors);
@@ -122,6 +127,8 @@ namespace zalsaTec.Controls
                 if (mColumns != value)
                 {
                     mColumns = value;
+                    // The rows follow the columns, so the control takes the new table size.
+                    Size = TotalSize;
                     Invalidate();
                 }
             }
@@ -272,16 +279,16 @@ namespace zalsaTec.Controls
         /// </summary>
         private Rectangle SelectedOrigRect
         {
-            // Row-major position: index 18 with 16 columns is row 1, column 2, giving left 25 and
-            // top 13 for 12-pixel boxes.
+            // Row-major position: index 18 with 16 columns is row 1, column 2, giving left 27 and
+            // top 15 for 12-pixel boxes, as GetRectangle places that box.
             get
             {
                 int selectedIndex = SelectedIndex;
                 int row = selectedIndex / mColumns;
                 int column = selectedIndex - row * mColumns;
                 Size boxSize = SingleBoxSize;
-                int left = column * boxSize.Width + 1;
-                int top = row * boxSize.Height + 1;
+                int left = column * boxSize.Width + BorderWidth + Padding.Left;
+                int top = row * boxSize.Height + BorderWidth + Padding.Top;
                 Rectangle origRect = new Rectangle(new Point(left, top), boxSize);
                 return origRect;
             }
@@ -572,8 +579,9 @@ namespace zalsaTec.Controls
             //if custom color current >=  4 then remove first of custom color
             if (index >= InitColorCount + 4)
             {
-                index = InitColorCount;
-                mListColor.RemoveAt(index);
+                mListColor.RemoveAt(InitColorCount);
+                // The new color goes last, so the oldest one is always first to go.
+                index--;
             }
             mListColor.Insert(index, color);
             // Selects the added color, which raises SelectedColorIndexChanged if the index

@@ -179,7 +179,7 @@ namespace zalsaTec.Controls
             {
                 var label = this.lbR;
                 label = lbR.Width >= lbG.Width ? lbR : lbG;
-                label = lbG.Width >= lbB.Width ? lbG : lbB;
+                label = label.Width >= lbB.Width ? label : lbB;
                 return label;
             }
         }
