@@ -63,11 +63,19 @@ namespace zalsaTec.Tests
         [Fact]
         public void UpdateDirListsVisibleFoldersAndFilteredFilesWithIcons()
         {
-            var list = new ListViewEx { View = View.Details };
+            // An upper-case extension passes the filter, and a file without one is listed in a
+            // view with no image list too.
+            File.WriteAllText(Path.Combine(folder, "README"), "readme");
+            File.Copy(Path.Combine(folder, "photo.png"), Path.Combine(folder, "CAMERA.PNG"));
+            var list = new ListViewEx { View = View.List };
+            list.UpdateDir(folder);
+            Assert.Equal(new[] { "CAMERA.PNG", "README", "notes.doc", "photo.png", "sub" }, Names(list));
+
+            list.View = View.Details;
             list.Columns.Add("Name");
             list.UpdateDir(folder);
             Assert.Equal(1, list.Columns.Count);
-            Assert.Equal(new[] { "notes.doc", "photo.png", "sub" }, Names(list));
+            Assert.Equal(new[] { "CAMERA.PNG", "README", "notes.doc", "photo.png", "sub" }, Names(list));
             foreach (ListViewItem item in list.Items)
                 Assert.True(list.SmallImageList.Images.ContainsKey(item.ImageKey), item.Text);
 
@@ -132,6 +140,11 @@ namespace zalsaTec.Tests
                 Assert.Equal(Color.White.ToArgb(), icon.GetPixel(5, 45).ToArgb());
             using (var thumb = (Bitmap)new Thumbnail(90, 90).GetThumbnail(jpeg, IntPtr.Zero))
                 Assert.Equal(Color.White.ToArgb(), thumb.GetPixel(5, 45).ToArgb());
+
+            // A missing file throws rather than being waited for.
+            var missing = System.Threading.Tasks.Task.Run(() => new Thumbnail(90, 90).GetThumbnail(Path.Combine(folder, "missing.jpg"), IntPtr.Zero));
+            Assert.True(((IAsyncResult)missing).AsyncWaitHandle.WaitOne(3000));
+            Assert.IsType<FileNotFoundException>(missing.Exception.InnerException);
         }
 
         static string[] Names(ListView list)

@@ -30,8 +30,16 @@ namespace zalsaTec.Tests
         {
             using (var form = new SkinForm())
             {
+                var pbSkin = (Control)Ui.Field(form, "pbSkin");
+                var events = new List<string>();
+                pbSkin.MouseEnter += (s, e) => events.Add("enter");
+                pbSkin.MouseDown += (s, e) => events.Add("down");
+                pbSkin.MouseLeave += (s, e) => events.Add("leave");
+                Ui.Call(pbSkin, "OnMouseEnter", System.EventArgs.Empty);
+                Ui.Call(pbSkin, "OnMouseLeave", System.EventArgs.Empty);
                 WithSkinDialog(form, dialog =>
                 {
+                    Assert.Equal(new[] { "enter", "leave", "down" }, events.ToArray());
                     Assert.Equal("Skin", dialog.Text);
                     Assert.Equal("OK", ((Control)Ui.Field(dialog, "btOK")).Text);
                     Assert.Equal("Cancel", ((Control)Ui.Field(dialog, "btCancel")).Text);
@@ -81,6 +89,11 @@ namespace zalsaTec.Tests
 
                     var pictures = (Control)Ui.Field(dialog, "picList");
                     Ui.Click(pictures, pictures.Width / 2, pictures.Height / 2);
+
+                    // A paint keeps the columns that were set.
+                    pictures.GetType().GetProperty("Columns").SetValue(pictures, 2);
+                    pictures.Refresh();
+                    Assert.Equal(2, Ui.Prop(pictures, "Columns"));
                 });
                 Assert.Equal(new[] { BackgroundDrawMode.BackgroundImage }, modes.ToArray());
                 Assert.Equal(BackgroundDrawMode.BackgroundImage, form.BackgroundDrawMode);

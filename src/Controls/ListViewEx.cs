@@ -28,8 +28,8 @@ namespace zalsaTec.Controls
 
         #region Properties
         /// <summary>
-        /// One string of extensions written back to back with no separator. Membership is tested by
-        /// substring search, so an empty extension always matches.
+        /// One string of extensions written back to back with no separator. Membership of a file's
+        /// lower-case extension is tested by substring search, so an empty extension always matches.
         /// </summary>
         public string Filter { get { return filter; } set { filter = value; } }
         #endregion
@@ -235,15 +235,18 @@ namespace zalsaTec.Controls
                     {
                         if ((f.Attributes & FileAttributes.Hidden) == (FileAttributes.Hidden))//is hidden file
                             continue;
-                        if (filter.Contains("all") || filter.Contains(f.Extension))
+                        if (filter.Contains("all") || filter.Contains(f.Extension.ToLowerInvariant()))
                         {
                             ListViewItem file = this.Items.Add(f.Name);
                             // Executables and files without an extension get their shell icon
-                            // keyed by full path in both views, never by extension.
+                            // keyed by full path in both views, never by extension. Other views
+                            // have no image list; a path's icon is added once, and the image list
+                            // keeps its own copy of it.
                             if (f.Extension == ".exe" || f.Extension == "") //应用程序
                             {
-                                Icon ico = ExplorerIcon.FromPath(f.FullName);
-                                imgListDecide.Images.Add(f.FullName, ico);
+                                if (imgListDecide != null && !imgListDecide.Images.ContainsKey(f.FullName))
+                                    using (Icon ico = ExplorerIcon.FromPath(f.FullName))
+                                        imgListDecide.Images.Add(f.FullName, ico);
                                 file.ImageKey = f.FullName;
                             }
                             else
@@ -270,7 +273,7 @@ namespace zalsaTec.Controls
         public void AddNewItem(string filePath)
         {
             FileInfo fileInfo = new FileInfo(filePath);
-            if (filter.Contains("all") || filter.Contains(fileInfo.Extension))
+            if (filter.Contains("all") || filter.Contains(fileInfo.Extension.ToLowerInvariant()))
             {
                 ImageList imgListDecide = this.ImageListDecide;
                 ListViewItem item = this.Items.Add(fileInfo.Name);

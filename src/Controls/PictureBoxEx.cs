@@ -25,6 +25,7 @@ namespace zalsaTec.Controls
         /// <param name="e">事件参数</param>
         protected override void OnMouseLeave(System.EventArgs e)
         {
+            base.OnMouseLeave(e);
             //重绘控件
             this.Refresh();
         }
@@ -35,6 +36,7 @@ namespace zalsaTec.Controls
         /// <param name="e">事件参数</param>
         protected override void OnMouseEnter(System.EventArgs e)
         {
+            base.OnMouseEnter(e);
             //绘画半透明遮罩
             DrawButton(128);
         }
@@ -45,6 +47,7 @@ namespace zalsaTec.Controls
         /// <param name="e">事件参数</param>
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             //绘画半透明遮罩
             DrawButton(64);
         }

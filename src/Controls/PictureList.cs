@@ -96,8 +96,8 @@ namespace zalsaTec.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            // The hit area is 110×110 at each cell's origin.
-            var rect = new Rectangle(0, 0, 110, 110);
+            // The hit area is one cell at each cell's origin.
+            var rect = new Rectangle(0, 0, mImgWidth, mImgHeight);
 
             // Every cell of the grid is tested. The last cell containing the pointer wins, and a
             // press outside all cells leaves the index unchanged.
@@ -156,7 +156,8 @@ namespace zalsaTec.Controls
                     rect.Y = i * mImgHeight + mImgTop;
                     if (mSelectedIndex == (i * mColumns + j))
                     {
-                        g.DrawRectangle(new Pen(Color.Blue, 5f), rect);
+                        using (var pen = new Pen(Color.Blue, 5f))
+                            g.DrawRectangle(pen, rect);
                     }
                 }
             }
@@ -175,8 +176,8 @@ namespace zalsaTec.Controls
             if (this.mListImage.Count <= 0) return;
 
             // Setting Columns recomputes rows and centring from the current size and image count,
-            // so each paint lays out the grid for resizes and new image lists.
-            this.Columns = 4;
+            // so each paint lays out the grid, in the columns set, for resizes and new image lists.
+            this.Columns = this.mColumns;
             
             // The grid and frame are composed on an off-screen bitmap the size of the control,
             // then copied in a single draw.

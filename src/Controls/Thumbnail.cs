@@ -34,9 +34,10 @@ namespace zalsaTec.Controls
 
             if (hbit == IntPtr.Zero)
             {
-                // Reopens every 500 ms until the file can be opened and is non-empty, so a file
-                // still being written is read only once it has data.
-                while (true)
+                // Reopens every 500 ms, ten times at most, until the file can be opened and is
+                // non-empty, so a file still being written is read only once it has data. A missing
+                // file, and one still empty or locked after that, throws to the caller.
+                for (int wait = 0; ; wait++)
                 {
                     try
                     {
@@ -46,9 +47,10 @@ namespace zalsaTec.Controls
                             break;
                         tempFileStream.Close();
                         tempFileStream = null;
+                        if (wait == 10) throw new IOException("The file is empty: " + strFilePath);
                         Thread.Sleep(500);
                     }
-                    catch
+                    catch (IOException e) when (wait < 10 && !(e is FileNotFoundException) && !(e is DirectoryNotFoundException))
                     {
                         Thread.Sleep(500);
                     }
