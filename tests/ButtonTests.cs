@@ -86,6 +86,9 @@ namespace zalsaTec.Tests
                 var tip = (ToolTip)Ui.Field(b, "mTip");
                 Assert.True(tip.Active);
                 Assert.Equal("tip", tip.GetToolTip(b));
+                // A font reset to null leaves the tooltip the button's own.
+                b.Font = null;
+                Assert.Same(b.Font, Ui.Prop(tip, "Font"));
                 tip.Show("tip", b);
                 Ui.Pump(100);
                 Ui.Call(b, "OnMouseLeave", System.EventArgs.Empty);

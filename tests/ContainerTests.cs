@@ -46,6 +46,28 @@ namespace zalsaTec.Tests
         }
 
         [Fact]
+        public void TabBarSelectsATabOnceAndItsSiblingsKeepTheirOwnImage()
+        {
+            var bar = (Control)System.Activator.CreateInstance(typeof(PanelEx).Assembly.GetType("zalsaTec.Controls.TabBar"));
+            bar.Size = new Size(200, 30);
+            using (Ui.Host(bar))
+            {
+                Control first = bar.Controls[0], second = bar.Controls[1];
+                var selected = first.GetType().GetProperty("Selected");
+                selected.SetValue(first, true);
+                selected.SetValue(first, true);
+                Assert.Equal(2, first.Top);
+                selected.SetValue(first, false);
+                Assert.False((bool)selected.GetValue(first));
+
+                // The first tab's image stays usable once the second, selected last, is removed.
+                selected.SetValue(second, true);
+                bar.GetType().GetProperty("TabCount").SetValue(bar, 1);
+                Assert.True(first.BackgroundImage.Width > 0);
+            }
+        }
+
+        [Fact]
         public void TextsComeFromTheLanguageFile()
         {
             // language.txt beside the tests holds "greeting=Hallo".

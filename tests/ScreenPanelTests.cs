@@ -51,9 +51,32 @@ namespace zalsaTec.Tests
                 Assert.False(panel.Screens[0].Selected);
                 Assert.Equal(1, changes);
 
+                // A click between two panes, below the split line's drag strip, keeps the selection.
+                Ui.Click(panel, panel.Screens[0].Right, panel.Height - 2);
+                Assert.Equal(new[] { last }, panel.SelectedScreens);
+                panel.SplitMode = SplitMode.OneScreen;
+                Assert.Equal(new[] { last }, panel.DispalyScreens);
+
+                panel.SplitMode = SplitMode.FourScreen;
                 panel.LockScreen = true;
                 Assert.Equal(4, panel.SelectedScreens.Length);
                 foreach (PanelEx pane in panel.DispalyScreens) Assert.True(pane.Selected);
+            }
+        }
+
+        [Fact]
+        public void TwoPanesFollowTheOrientationAtOnce()
+        {
+            ScreenPanel panel = NewPanel();
+            panel.SplitMode = SplitMode.TwoScreen;
+            using (Ui.Host(panel))
+            {
+                panel.TwoScreenOrientation = Orientation.Vertical;
+                panel.Size = new Size(420, 320);
+                PanelEx[] panes = panel.DispalyScreens;
+                Assert.Equal(panes[0].Width, panes[1].Width);
+                Assert.True(panes[0].Bottom <= panes[1].Top, panes[0].Bounds + " " + panes[1].Bounds);
+                Assert.True(panes[0].Height > 100 && panes[1].Height > 100 && panes[1].Bottom <= panel.Height, panes[0].Bounds + " " + panes[1].Bounds);
             }
         }
 

@@ -42,6 +42,18 @@ namespace zalsaTec.Tests
             box.BackColor = Color.Transparent;
             Assert.Equal(Color.Black, box.BackColor);
             Assert.Equal(BorderStyle.FixedSingle, box.BorderStyle);
+
+            // The border is drawn in ForeColor over the natively painted box.
+            box.ForeColor = Color.Red;
+            using (Ui.Host(box))
+            using (var bmp = new Bitmap(1, 1))
+            {
+                box.Refresh();
+                Ui.Pump(100);
+                Point corner = box.PointToScreen(new Point(0, box.Height / 2));
+                using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(corner.X, corner.Y, 0, 0, bmp.Size);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+            }
         }
     }
 }

@@ -127,14 +127,17 @@ namespace zalsaTec.Controls
                 // The label keeps the panel's font face and style but is fixed at 18 points;
                 // setting a 9 point font gives the panel 9 points and the label 18.
                 value = new Font(value.Name, 18, value.Style);
+                // The label's previous font was made for it alone, so it goes with the change.
+                Font old = mLabel1.Font;
                 mLabel1.Font = value;
+                old.Dispose();
             }
         }
         #endregion
         #region LabelLocation
         [Category("Custom")]
         [Description("获取或设置序号标签的显示位置")]
-        [DefaultValue(typeof(AnchorStyles), "None")]
+        [DefaultValue(typeof(AnchorStyles), "Bottom, Right")]
         public AnchorStyles LabelLocation
         {
             get

@@ -216,17 +216,17 @@ namespace zalsaTec.Controls
         /// </summary>
         [Category("Custom")]
         [Description("获取或设置二分屏时分屏排列方向")]
-        [DefaultValue(Orientation.Vertical)]
+        [DefaultValue(Orientation.Horizontal)]
         public Orientation TwoScreenOrientation
         {
             get { return mTwoScreenOrientation; }
             set
             {            
-                // This only repaints. The split lines and pane positions follow the new
-                // orientation the next time the mode is reset, resized or dragged.
+                // The split lines and pane positions are reset to the new orientation at once.
                 if (mTwoScreenOrientation != value)
                 {
                     mTwoScreenOrientation = value;
+                    RestToDefaultStatus(mSplitMode);
                     Invalidate();
                 }
             }
@@ -984,8 +984,9 @@ namespace zalsaTec.Controls
                 if (!mLockScreen)
                 {
                     // A click is a new selection. Only panes whose bounds contain the point stay
-                    // selected, so a click on a gap selects nothing and leaves the selection
-                    // empty. The event is raised even when nothing changed.
+                    // selected, and a click on a gap, where no pane is, keeps the selection as it
+                    // is. The event is raised even when nothing changed.
+                    if (!mDispalyScreens.Exists(s => s.Bounds.Contains(e.Location))) return;
                     mSelectedScreens.Clear();
                     //判断是否选中了屏
                     for (int i = 0; i < mDispalyScreens.Count; i++)

@@ -150,6 +150,8 @@ namespace zalsaTec.Controls
                 // The layout is done with the new count before mTabCount is updated.
                 ResizeTabButton(value);
                 mTabCount = value;
+                // A removed tab can no longer be the selected one.
+                if (mSelectedIndex >= value) SelectedIndex = -1;
             }
         }
         #endregion

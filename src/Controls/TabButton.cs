@@ -85,7 +85,7 @@ namespace zalsaTec.Controls
                         {
                             cr.selected = false;
                             OnContextControlChanged(cr.ContextControls, cr.selected);
-                            cr.BackgroundImage = defalutImage;
+                            cr.BackgroundImage = cr.defalutImage;
                             cr.Top = 0;
                             cr.Height = this.Height + 2;
                         }
@@ -208,7 +208,12 @@ namespace zalsaTec.Controls
         /// 获取或设置该控件是否被选中
         /// </summary>
         [Category("Custom"), Description("获取或设置该控件是否被选中")]
-        public bool Selected { get { return selected; } set { this.selected = value; DrawSeletedStauts(); } }
+        public bool Selected
+        {
+            get { return selected; }
+            // Only a change to selected draws the selected state, which moves the tab down once.
+            set { bool wasSelected = selected; this.selected = value; if (value && !wasSelected) DrawSeletedStauts(); }
+        }
 
          /// <summary>
         /// 获取控件所有关联对象

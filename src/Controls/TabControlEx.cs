@@ -91,6 +91,7 @@ namespace zalsaTec.Controls
                 g.TranslateTransform((float)-this.Location.X, (float)-this.Location.Y);
                 this.InvokePaintBackground(this.Parent, e);
                 this.InvokePaint(this.Parent, e);
+                g.Restore(state);
             }
         }
 

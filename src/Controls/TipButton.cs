@@ -81,7 +81,8 @@ namespace zalsaTec.Controls
             set
             {
                 base.Font = value;
-                mTip.Font = value;
+                // A reset passes null; the tooltip takes the font the button falls back to.
+                mTip.Font = base.Font;
             }
         }
 

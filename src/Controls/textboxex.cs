@@ -27,6 +27,18 @@ namespace zalsaTec.Controls
             }
         }
 
+        /// <summary>
+        /// The text box paints itself natively and never calls OnPaint, so OnPaint runs after each
+        /// WM_PAINT to draw the border over it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == 0x000F)
+                using (Graphics g = CreateGraphics())
+                    OnPaint(new PaintEventArgs(g, ClientRectangle));
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
