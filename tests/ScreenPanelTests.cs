@@ -72,6 +72,7 @@ namespace zalsaTec.Tests
             using (Ui.Host(panel))
             {
                 panel.TwoScreenOrientation = Orientation.Vertical;
+                Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(panel)["TwoScreenOrientation"].ShouldSerializeValue(panel));
                 panel.Size = new Size(420, 320);
                 PanelEx[] panes = panel.DispalyScreens;
                 Assert.Equal(panes[0].Width, panes[1].Width);

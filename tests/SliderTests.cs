@@ -174,5 +174,38 @@ namespace zalsaTec.Tests
                 Assert.NotEqual(0, values);
             }
         }
+
+        [Theory]
+        [InlineData(typeof(TrackCheckBar)), InlineData(typeof(TrackCheckBar2)), InlineData(typeof(TrackCheckBar3)), InlineData(typeof(TrackCheckBar4))]
+        public void TheTickSetBeforeTheBoxIsShownIsKeptAndSaved(Type type)
+        {
+            // The designer writes Checked before ShowCheckBox, and only values other than the
+            // declared defaults.
+            object c = Activator.CreateInstance(type);
+            dynamic bar = c;
+            bool flipped = !bar.Checked;
+            bar.Checked = flipped;
+            bar.ShowCheckBox = true;
+            Assert.Equal(flipped, (bool)bar.Checked);
+            foreach (string name in new[] { "Checked", "ShowCheckBox" })
+                Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(c)[name].ShouldSerializeValue(c), name);
+        }
+
+        [Theory]
+        [InlineData(typeof(TrackCheckBar2), "ShowText"), InlineData(typeof(TrackCheckBar4), "ShowText"),
+         InlineData(typeof(TrackEditBarEx2), "ShowTextBox"), InlineData(typeof(TrackEditBarEx3), "ShowTextBox")]
+        public void SettingALayoutFlagAgainKeepsTheTrack(Type type, string flag)
+        {
+            var c = (Control)Activator.CreateInstance(type);
+            c.Size = new Size(240, 80);
+            using (Ui.Host(c))
+            {
+                var track = (Control)Ui.Field(c, "track");
+                type.GetProperty(flag).SetValue(c, true);
+                Rectangle once = track.Bounds;
+                type.GetProperty(flag).SetValue(c, true);
+                Assert.Equal(once, track.Bounds);
+            }
+        }
     }
 }

@@ -157,6 +157,8 @@ namespace zalsaTec.Controls {
             set {
                 base.Font = value;
                 track.Font = value;
+                // The title's height follows the font, so the track is placed below it again.
+                track.Bounds = TrackBarRect;
             }
         }
 
@@ -183,9 +185,10 @@ namespace zalsaTec.Controls {
         public bool Checked {
             get { return mIsChecked; }
             set {
-                // Ignored while the checkbox is hidden, and ignored when the value does not
-                // change. In those cases, no event is raised and the children are untouched.
-                if (mIsChecked == value || !ShowCheckBox) {
+                // Ignored when the value does not change: no event is raised and the children are
+                // untouched. It is kept while the checkbox is hidden, so the order in which the
+                // two are set does not matter.
+                if (mIsChecked == value) {
                     return;
                 }
                 mIsChecked = value;
@@ -427,7 +430,7 @@ namespace zalsaTec.Controls {
         /// <param name="e"></param>
         protected override void OnSizeChanged(EventArgs e) {
             // The track is moved before base raises SizeChanged, so SizeChanged handlers see the
-            // new layout. Layout is recomputed only on resize.
+            // new layout. Layout is recomputed on resize and on a new font.
             track.Location = TrackBarRect.Location;
             track.Size = TrackBarRect.Size;
             base.OnSizeChanged(e);

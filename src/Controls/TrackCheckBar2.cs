@@ -80,14 +80,15 @@ namespace zalsaTec.Controls
         private string Text
         {
             get { return mText; }
-            set { mText = value; this.Invalidate(); }
+            set { mText = value; track.Bounds = TrackBarRect; this.Invalidate(); }
         }
 
         [Category("Custom"), Browsable(true), Description("显示的文字，用于代码操作"), DefaultValue("trackCheckBar")]
         public string Title
         {
             get { return mText; }
-            set { mText = value; this.Invalidate(); }
+            // The slider is placed below the new caption.
+            set { mText = value; track.Bounds = TrackBarRect; this.Invalidate(); }
         }
 
         [Category("Custom"), Browsable(true), Description("是否显示文字"), DefaultValue(true)]
@@ -106,10 +107,8 @@ namespace zalsaTec.Controls
                 }
                 else
                 {
-                    // The slider is placed 3 pixels below the measured caption height and shrunk
-                    // by that height from its current height.
-                    track.Top = (int)TextRectF.Height + 3;
-                    track.Height -= (int)TextRectF.Height;
+                    // The slider is placed below the caption as a resize places it.
+                    track.Bounds = TrackBarRect;
                 }
                 this.Invalidate();
             }
@@ -159,10 +158,9 @@ namespace zalsaTec.Controls
             get { return mIsChecked; }
             set
             {
-                // The state changes only while the check box is shown; setting Checked with
-                // ShowCheckBox false is ignored, and setting the current value again does nothing
-                // and raises no event.
-                if (mIsChecked != value && ShowCheckBox)
+                // The state is kept whether or not the check box is shown; setting the current
+                // value again does nothing and raises no event.
+                if (mIsChecked != value)
                 {
                     mIsChecked = value;
                     // Every child control follows the check state, not only the slider. With

@@ -128,12 +128,8 @@ namespace zalsaTec.Controls
                 }
                 else
                 {
-                    // This uses a 3-pixel gap under the title, while a resize lays the track out
-                    // again with TrackBarRect's 5-pixel gap.
-                    track.Top = (int)TextRectF.Height + 3;
-                    // This shrinks the track's current height rather than recomputing it from the
-                    // control's height.
-                    track.Height -= (int)TextRectF.Height;
+                    // The track goes below the title as a resize lays it out.
+                    track.Bounds = TrackBarRect;
                 }
                this.Invalidate();
             }
@@ -185,15 +181,15 @@ namespace zalsaTec.Controls
         }
         [Category("Custom")]
         [Description("复选框是否选中")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool Checked
         {
             get { return mIsChecked; }
             set
             {
-                // Assignments are ignored while the check box is hidden, so Checked keeps its last
-                // value until ShowCheckBox is true again.
-                if (mIsChecked != value && ShowCheckBox)
+                // Assignments are kept while the check box is hidden too, so the order in which
+                // Checked and ShowCheckBox are set does not matter.
+                if (mIsChecked != value)
                 {
                     mIsChecked = value;
 
@@ -696,9 +692,8 @@ namespace zalsaTec.Controls
         protected override void OnSizeChanged(EventArgs e)
         {
             // The track is placed before base.OnSizeChanged raises SizeChanged, so handlers
-            // already see the new track layout. TrackBarRect does not look at ShowText.
-            track.Location = TrackBarRect.Location;
-            track.Size = TrackBarRect.Size;
+            // already see the new track layout. ShowText lays it out, over the hidden title too.
+            ShowText = mShowText;
             base.OnSizeChanged(e);
         }
 

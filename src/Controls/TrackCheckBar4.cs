@@ -134,8 +134,7 @@ namespace zalsaTec.Controls
                 mShowText = value;
 
                 // With neither caption nor check box, the bar takes the whole height. Otherwise it
-                // sits below the caption row: a 15 px caption gives Top = 18, and the current bar
-                // height shrinks by 15.
+                // sits below the caption row, as a resize lays it out.
                 if ((!value)&&(!mShowCheckBox))
                 {
                     track.Top = 0;
@@ -143,9 +142,7 @@ namespace zalsaTec.Controls
                 }
                 else
                 {
-                    // TextRectF has zero height when Text is empty, so in that case Top becomes 3.
-                    track.Top = (int) TextRectF.Height + 3;
-                    track.Height -= (int) TextRectF.Height;
+                    track.Bounds = TrackBarRect;
                 }
                 Invalidate();
             }
@@ -167,7 +164,7 @@ namespace zalsaTec.Controls
 
         [Category("Custom")]
         [Description("是否显示复选框，当有复选框时，选中则控件及子控件使能；否则禁止")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public Boolean ShowCheckBox
         {
             get
@@ -203,7 +200,7 @@ namespace zalsaTec.Controls
 
         [Category("Custom")]
         [Description("复选框是否选中")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public Boolean Checked
         {
             get
@@ -212,9 +209,9 @@ namespace zalsaTec.Controls
             }
             set
             {
-                // Changes are dropped unless ShowCheckBox is already true, so set ShowCheckBox
-                // before Checked. Assigning the current value does nothing and raises no event.
-                if ((mIsChecked != value) && ShowCheckBox)
+                // Changes are kept whether or not ShowCheckBox is true, so the two can be set in
+                // any order. Assigning the current value does nothing and raises no event.
+                if (mIsChecked != value)
                 {
                     mIsChecked = value;
                     // Every child control follows the tick, and here that is the bar. With the

@@ -107,9 +107,9 @@ namespace zalsaTec.Controls
                 }
                 else
                 {
-                    // Shrinks the track's current width by the box width plus a 5-pixel gap. For
-                    // example, a hidden-box track of 228 becomes 182 with a 41-pixel box.
-                    this.track.Width -= this.numBox.Width + 5;
+                    // The track leaves the box width plus a 5-pixel gap of the control's width. For
+                    // example, a 228-pixel control gives 182 with a 41-pixel box.
+                    this.track.Width = this.Width - (this.numBox.Width + 5);
                 }
             }
         }
@@ -413,7 +413,8 @@ namespace zalsaTec.Controls
                 if (value)
                 {
                     numBox.Width = 35;
-                    label.Top -= 1;
+                    // The label is raised 1 px on entering the mode only, and lowered on leaving it.
+                    if (!mPercentMode) label.Top -= 1;
                     label.Left = this.Width - label.Width;
                     numBox.Left = label.Left - numBox.Width;
                     // The track takes whatever width is left. With a 228-pixel control, a 35-pixel
@@ -428,6 +429,7 @@ namespace zalsaTec.Controls
                 else
                 {
                     numBox.Width = 41;
+                    if (mPercentMode) label.Top += 1;
                     // Puts the wider box back against the right edge.
                     numBox.Left = this.Width - numBox.Width;
                     label.Visible = false;

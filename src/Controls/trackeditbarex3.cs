@@ -96,9 +96,9 @@ namespace zalsaTec.Controls
             get{ return mShowTextBox;}
             set
             {
-                // Hiding the box widens the track to the whole control; showing it takes back the
-                // box width plus a 5 pixel gap. With width 228 and box 41, hiding gives 228 and
-                // showing then gives 182.
+                // Hiding the box widens the track to the whole control; showing it leaves the box
+                // width plus a 5 pixel gap of the control's width. With width 228 and box 41,
+                // hiding gives 228 and showing gives 182.
                 if (this.mShowTextBox != value) { this.mShowTextBox = value; }
                 this.numBox.Visible = value;
                 if (!value)
@@ -107,7 +107,7 @@ namespace zalsaTec.Controls
                 }
                 else
                 {
-                    this.track.Width -= (this.numBox.Width + 5);
+                    this.track.Width = this.Width - (this.numBox.Width + 5);
                 }
             }
         }
@@ -414,7 +414,8 @@ namespace zalsaTec.Controls
                 if (value)
                 {
                     this.numBox.Width = 35;
-                    this.label.Top -= 1;
+                    // The label is raised 1 px on entering the mode only, and lowered on leaving it.
+                    if (!mPercentMode) this.label.Top -= 1;
                     this.label.Left = this.Width - this.label.Width;
                     this.numBox.Left = this.label.Left - this.numBox.Width;
                     this.track.Width = this.Width - this.numBox.Width - this.label.Width - 3;
@@ -430,6 +431,7 @@ namespace zalsaTec.Controls
                     // Leaving percent mode changes only the box width, its position and the label
                     // visibility; the range and the track width stay as they are.
                     this.numBox.Width = 41;
+                    if (mPercentMode) this.label.Top += 1;
                     this.numBox.Left = (this.Width - this.numBox.Width);
                     this.label.Visible = false;
                 }
