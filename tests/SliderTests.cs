@@ -90,6 +90,12 @@ namespace zalsaTec.Tests
             s.Percent = 0.5f;
             Assert.Equal(5, (int)s.Value);
             Assert.Equal(3, changes);
+
+            // The bar colour is kept, and with Min equal to Max the slider sits at the start.
+            s.BackColor = Color.Navy;
+            Assert.Equal(Color.Navy, (Color)s.BackColor);
+            s.Max = 0;
+            Assert.Equal(0f, (float)s.Percent);
         }
 
         [Fact]
@@ -102,6 +108,12 @@ namespace zalsaTec.Tests
             {
                 c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
                 Point knob = Ui.Centre(c, "SliderRectF");
+                Assert.True(bmp.GetPixel(knob.X, knob.Y).IsSameRGBColor(Util.DisableColor));
+
+                // Without the plus and minus buttons the knob is still drawn.
+                c.ShowPlusMinusButton = false;
+                c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+                knob = Ui.Centre(c, "SliderRectF");
                 Assert.True(bmp.GetPixel(knob.X, knob.Y).IsSameRGBColor(Util.DisableColor));
             }
         }

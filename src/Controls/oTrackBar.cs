@@ -97,7 +97,7 @@ namespace zalsaTec.Controls {
         [DefaultValue(typeof (Color), "White")]
         public new Color BackColor {
             get { return base.BackColor; }
-            set { Invalidate(); }
+            set { base.BackColor = value; Invalidate(); }
         }
 
         /// <summary>
@@ -185,12 +185,12 @@ namespace zalsaTec.Controls {
         public int Value {
             get { return mValue; }
             set {
+                // Out-of-range input is clamped to [Min, Max] first, so the event always reports a
+                // value inside the range, and only a change raises it.
+                value = Math.Max(mMin, Math.Min(mMax, value));
                 if (mValue == value) {
                     return;
                 }
-                // Out-of-range input is clamped to [Min, Max], so the event always reports a value
-                // inside the range.
-                value = Math.Max(mMin, Math.Min(mMax, value));
                 mValue = value;
                 Invalidate();
                 // Handlers receive null instead of an EventArgs instance.
@@ -228,7 +228,8 @@ namespace zalsaTec.Controls {
         public float Percent {
             get {
                 // Example: Min 0, Max 10, Value 3 gives 0.3. When Min equals Max, Value is also
-                // Min, so this is 0/0 and yields NaN.
+                // Min, and the fraction is 0.
+                if (mMax == mMin) return 0;
                 float val = (float)(Value - mMin) / (float)(mMax - mMin);
                 return val;
             }
@@ -286,8 +287,8 @@ namespace zalsaTec.Controls {
 
         private float SliderWidth {
             // The knob is two thirds of a button's width. Example: Height 23 gives a 22 px button
-            // and a 14.67 px knob. When the buttons are hidden, this is 0.
-            get { return MinusRectF.Width*2/3; }
+            // and a 14.67 px knob. When the buttons are hidden, a button's square still sizes it.
+            get { return (mShowPlusMinusButton ? MinusRectF.Width : Height - 1)*2/3; }
         }
 
         private float ButtonGap {
@@ -309,7 +310,7 @@ namespace zalsaTec.Controls {
             get {
                 var rectF = new RectangleF(0, 0, 0, 0);
                 // Square of Height - 1 at the top-left. When the buttons are hidden, this is a
-                // zero-size rectangle, and the bar and knob layout collapses with it.
+                // zero-size rectangle, and the bar reaches the control's sides.
                 if (mShowPlusMinusButton) {
                     rectF.Width = rectF.Height = Height - 1;
                 }
@@ -400,6 +401,7 @@ namespace zalsaTec.Controls {
                 float gap = 1; //滑动条垂直方向偏移量
                 var rectF = MinusRectF;
                 rectF.Width = SliderWidth;
+                rectF.Height = Height - 1;
                 // Start with the knob centred on the bar's left end. The offset below then moves
                 // its centre along the bar, so Percent 0 and 1 put it over the two bar ends.
                 rectF.X = BarRectF.X - rectF.Width/2;
@@ -552,9 +554,6 @@ namespace zalsaTec.Controls {
         /// <param name="g"></param>
         /// <param name="c"></param>
         private void DrawBar(Graphics g, Color c) {
-            // This and the other Draw methods paint nothing when the plus/minus buttons are
-            // hidden.
-            if (!mShowPlusMinusButton) return;
             // Skip the bar when the control is too narrow for it to be wider than the knob.
             if (BarRectF.Width < SliderRectF.Width) return;
             var rectF = BarRectF;
@@ -622,8 +621,6 @@ namespace zalsaTec.Controls {
         /// <param name="g"></param>
         /// <param name="c"></param>
         private void DrawSliderButton(Graphics g, Color c) {
-            if (!mShowPlusMinusButton) return;
-
             var brush = new LinearGradientBrush(SliderRectF, ColorLinear1, ColorLinear2, LinearGradientMode.Horizontal);
             brush.SetBlendTriangularShape(0.5f);
             if (!Enabled) {
@@ -679,7 +676,8 @@ namespace zalsaTec.Controls {
         protected override void OnMouseMove(MouseEventArgs e) {
             base.OnMouseMove(e);
             // Only a horizontal move during a drag can change the value. A move with the same X is
-            // treated like hover.
+            // ignored.
+            if (Draging && MouseX == e.X) return;
             if (Draging && MouseX != e.X) {
                 SliderStatus = ButtonStatus.Selected_Down;
                 //距离起点位置

@@ -153,7 +153,7 @@ namespace zalsaTec.Controls
         public new Color BackColor
         {
             get { return base.BackColor; }
-            set { Invalidate(); }
+            set { base.BackColor = value; Invalidate(); }
         }
 
         /// <summary>
@@ -634,11 +634,11 @@ namespace zalsaTec.Controls
             get { return mValue; }
             set
             {
+                // The value is clamped to Min..Max before it is compared and stored, and listeners
+                // are told after the repaint request.
+                value = Math.Max(mMin, Math.Min(mMax, value));
                 if (mValue != value)
                 {
-                    // The value is clamped to Min..Max before it is stored, and listeners are told
-                    // after the repaint request.
-                    value = Math.Max(mMin, Math.Min(mMax, value));
                     mValue = value;
                     Invalidate();
 
@@ -685,6 +685,8 @@ namespace zalsaTec.Controls
         {
             get
             {
+                // When Min equals Max, Value is also Min, and the fraction is 0.
+                if (mMax == mMin) return 0;
                 float per = (float)(Value - mMin) / (float)(mMax - mMin);
                 return per;
             }
@@ -1264,6 +1266,8 @@ namespace zalsaTec.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            // A drag move with an unchanged X is ignored, not taken for a hover.
+            if (Draging && MouseX == e.X) return;
             if (Draging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;

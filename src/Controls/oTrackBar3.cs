@@ -94,7 +94,7 @@ namespace zalsaTec.Controls
 		public new Color BackColor
 		{
 			get { return base.BackColor; }
-			set { Invalidate(); }
+			set { base.BackColor = value; Invalidate(); }
 		}
 		#endregion
 
@@ -546,14 +546,14 @@ namespace zalsaTec.Controls
 		public int Value
 		{
 			get { return mValue; }
-			// The equality check runs before clamping. Setting 11 while the value is already at a
-			// Max of 10 still passes the check, clamps to 10, repaints and raises TrackValueChaned
-			// again. The event is raised with this as sender and null event args.
+			// The value is clamped before the equality check, so setting 11 while the value is
+			// already at a Max of 10 changes nothing. The event is raised with this as sender and
+			// null event args.
 			set
 			{
+				value = Math.Max(mMin, Math.Min(mMax, value));
 				if (mValue != value)
 				{
-					value = Math.Max(mMin, Math.Min(mMax, value));
 					mValue = value;
 					Invalidate();
 					if (TrackValueChaned != null)
@@ -592,9 +592,10 @@ namespace zalsaTec.Controls
 		public float Percent
 		{
 			// Fraction of the range, 0 at Min and 1 at Max. For example, Min 0, Max 10 and Value 5
-			// gives 0.5.
+			// gives 0.5. When Min equals Max it is 0.
 			get
 			{
+				if (mMax == mMin) return 0;
 				float val = (mValue - mMin) * 1.0f / (mMax - mMin);
 				return val;
 			}
@@ -1101,6 +1102,8 @@ namespace zalsaTec.Controls
 		{
 			base.OnMouseMove(e);
 
+			// A drag move with an unchanged X is ignored, not taken for a hover.
+			if (Draging && MouseX == e.X) return;
 			if (Draging && MouseX != e.X)
 			{
 				SliderStatus = ButtonStatus.Selected_Down;

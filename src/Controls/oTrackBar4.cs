@@ -588,12 +588,11 @@ namespace zalsaTec.Controls
             }
             set
             {
-                // Comparison happens before clamping, so assigning an out-of-range value while
-                // already at the limit still passes this check; the clamped result equals the old
-                // value but the event below is raised anyway.
+                // Clamping comes before the comparison, so assigning an out-of-range value while
+                // already at the limit changes nothing and raises no event.
+                value = Math.Max(mMin, Math.Min(mMax, value));
                 if (mValue != value)
                 {
-                    value = Math.Max(mMin, Math.Min(mMax, value));
                     mValue = value;
                     Invalidate();
                     if (TrackValueChaned != null)
@@ -637,9 +636,8 @@ namespace zalsaTec.Controls
         {
             get
             {
-                // Divides by Max - Min as floats, so when Min equals Max the result is NaN or
-                // infinity rather than an exception; SliderRectF then clamps the offset, but the
-                // slider position is not meaningful in that state.
+                // When Min equals Max, Value is also Min, and the fraction is 0.
+                if (mMax == mMin) return 0;
                 float ret = (float)(Value - mMin) / (float)(mMax - mMin);
                 return ret;
             }
@@ -821,8 +819,7 @@ namespace zalsaTec.Controls
                 // centre sits on the right edge.
                 mr.X = BarRectF.X - mr.Width / 2;
                 float offSetX = (float)EffectiveSliderWidth * Percent;
-                // Keeps the slider within the bar even when Percent is NaN or outside 0..1, for
-                // example when Min equals Max.
+                // Keeps the slider within the bar even when Percent is outside 0..1.
                 offSetX = Math.Max(0, Math.Min(BarRectF.Width, offSetX));
                 mr.Offset(offSetX, 0);
                 // Grows the slider vertically so it spans the control height minus one pixel at
@@ -1212,14 +1209,15 @@ namespace zalsaTec.Controls
         {
             base.OnMouseMove(e);
             // MouseX holds the last X seen while dragging; an unchanged X skips the work so
-            // vertical-only movement does not recompute the value.
+            // vertical-only movement does not recompute the value, nor counts as a hover.
+            if (Draging && MouseX == e.X) return;
             if (Draging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;
                 // Distance from the cursor to the slider centre in pixels. The value only moves
                 // once the cursor is more than half a step away, which keeps a small jitter from
                 // flipping between two neighbouring values.
-                float localDistace = e.X - SliderRectF.X - SliderWidth / 2;
+                float localDistace = e.X - SliderRectF.X - SliderRectF.Width / 2;
                 // StepWidth is bar width divided by Max - Min; with Min equal to Max it divides by
                 // zero in floating point and gives infinity, so the drag threshold is never
                 // crossed.

@@ -72,13 +72,13 @@ namespace zalsaTec.Controls
 
         private int mValue;
         [Category("Custom"), Description("获取或设置当前值:int类型"), DefaultValue(0)]
-        public int Value { get { return mValue; } set { if (mValue != value) { value = Math.Max(this.mMin, Math.Min(this.mMax, value)); mValue = value; Invalidate(); if (TrackValueChaned != null) { TrackValueChaned(this, null); } } } }
+        public int Value { get { return mValue; } set { value = Math.Max(this.mMin, Math.Min(this.mMax, value)); if (mValue != value) { mValue = value; Invalidate(); if (TrackValueChaned != null) { TrackValueChaned(this, null); } } } }
 
         [Category("Custom"), Description("获取或设置当前值:string类型"), DefaultValue("1")]
         public string ValueText { get { return this.mValue.ToString(); } set { if (ValueText != value) { int result = 0; bool ret = int.TryParse(value, out result); if (ret) { this.Value = result; } } } }
 
         [Category("Custom"), Description(" 获取或设置当前值占总值的比例"), DefaultValue(0)]
-        public float Percent { get { float result = (float)(Value - mMin) / (float)(mMax - mMin); return result; } set { if (this.Percent != value) { this.Value = (int)((mMax - mMin) * value) + mMin; } } }
+        public float Percent { get { if (mMax == mMin) return 0; float result = (float)(Value - mMin) / (float)(mMax - mMin); return result; } set { if (this.Percent != value) { this.Value = (int)((mMax - mMin) * value) + mMin; } } }
 
         public override Font Font
         {
