@@ -676,8 +676,7 @@ namespace zalsaTec.Controls {
         protected override void OnMouseMove(MouseEventArgs e) {
             base.OnMouseMove(e);
             // Only a horizontal move during a drag can change the value. A move with the same X is
-            // ignored.
-            if (Draging && MouseX == e.X) return;
+            // ignored, and only a move without a drag is a hover.
             if (Draging && MouseX != e.X) {
                 SliderStatus = ButtonStatus.Selected_Down;
                 //距离起点位置
@@ -692,7 +691,7 @@ namespace zalsaTec.Controls {
                     Value = MouseValue;
                 }
                 MouseX = e.X;
-            } else {
+            } else if (!Draging) {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location)) {
                     var x = e.X;

@@ -1267,7 +1267,6 @@ namespace zalsaTec.Controls
         {
             base.OnMouseMove(e);
             // A drag move with an unchanged X is ignored, not taken for a hover.
-            if (Draging && MouseX == e.X) return;
             if (Draging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;
@@ -1284,7 +1283,7 @@ namespace zalsaTec.Controls
                 // nothing during a drag.
                 MouseX = e.X;
             }
-            else
+            else if (!Draging)
             {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location))

@@ -1103,7 +1103,6 @@ namespace zalsaTec.Controls
 			base.OnMouseMove(e);
 
 			// A drag move with an unchanged X is ignored, not taken for a hover.
-			if (Draging && MouseX == e.X) return;
 			if (Draging && MouseX != e.X)
 			{
 				SliderStatus = ButtonStatus.Selected_Down;
@@ -1122,7 +1121,7 @@ namespace zalsaTec.Controls
 				// during a drag.
 				MouseX = e.X;
 			}
-			else
+			else if (!Draging)
 			{
 				CurrentButtonStatus = ButtonStatus.Over;
 

@@ -1210,7 +1210,6 @@ namespace zalsaTec.Controls
             base.OnMouseMove(e);
             // MouseX holds the last X seen while dragging; an unchanged X skips the work so
             // vertical-only movement does not recompute the value, nor counts as a hover.
-            if (Draging && MouseX == e.X) return;
             if (Draging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;
@@ -1230,7 +1229,7 @@ namespace zalsaTec.Controls
                 MouseX = e.X;
             }
 
-            else
+            else if (!Draging)
             {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location))
