@@ -75,7 +75,7 @@ namespace zalsaTec.Controls
                 RectangleF relF = ColorRectangleF;
                 // Shrinking by a quarter per side halves the width. Offsetting by half of the new
                 // width then moves it to the right half. Example: width 100 gives x 50..100.
-                relF.Inflate(-relF.Width / 4.0f, 00);
+                relF.Inflate(-relF.Width / 4.0f, 0);
                 relF.Offset(relF.Width / 2.0f, 0);
                 return relF;
             }
@@ -90,7 +90,7 @@ namespace zalsaTec.Controls
                 {
                     // Same shrink, moved left by a quarter of the original width. Example: width
                     // 100 gives x 0..50.
-                    relF.Inflate(-relF.Width / 4.0f, 00);
+                    relF.Inflate(-relF.Width / 4.0f, 0);
                     relF.Offset(-relF.Width / 2.0f, 0);
                 }
                 return relF;

@@ -290,7 +290,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// Stored and triggers a repaint, but the drawing code here never reads it.
         /// </summary>
-        private SizeF bellSizeF = new SizeF((float)(0), (float)(0));
+        private SizeF bellSizeF = new SizeF(0, 0);
         [Category("Custom"), Description("是否显示注释文字")]
         public SizeF BellSizeF
         {

@@ -478,7 +478,7 @@ namespace zalsaTec.Controls
             // horizontal one, so the dotted stroke covers the whole strip.
             if (xy == 0)
             {
-                p.Width = (float)label.Width;
+                p.Width = label.Width;
             }
             else if (xy == 1)
             {
@@ -811,7 +811,7 @@ namespace zalsaTec.Controls
                     // Every FourScreen quadrant is measured from the split labels. For example,
                     // with xSplit.Left at 138 and a line width of 1 on a 278-wide control, the
                     // right panes start at 139 and are 139 wide.
-                    w = xSplit.Left-(int)x;
+                    w = xSplit.Left-x;
                     h = ySplit.Top-y;
                     mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
                     SetScreenPostion(mDispalyScreens[0],x, y,w,h);

@@ -88,7 +88,7 @@ namespace zalsaTec.Controls
                 PaintEventArgs e = new PaintEventArgs(g, clipRect);
                 GraphicsState state = g.Save();
                 g.SmoothingMode = SmoothingMode.HighSpeed;
-                g.TranslateTransform((float)-this.Location.X, (float)-this.Location.Y);
+                g.TranslateTransform(-this.Location.X, -this.Location.Y);
                 this.InvokePaintBackground(this.Parent, e);
                 this.InvokePaint(this.Parent, e);
                 g.Restore(state);

@@ -132,7 +132,7 @@ namespace zalsaTec.Controls
             {
                 SizeF sizeF = graphics.MeasureString(this.txt, this.font);
                 Size br = sizeF.ToSize();
-                br += new Size(1 * 6, 1 * 6);
+                br += new Size(6, 6);
                 e.ToolTipSize = br;
             }
         }

@@ -42,8 +42,8 @@ namespace zalsaTec.Controls
             this.mShowTextBox = true;
             // The box bounds are copied from the track as ints, and its text is copied too, so
             // both parts start out showing the same value.
-            this.numBox.Min = (int)this.track.Min;
-            this.numBox.Max = (int)this.track.Max;
+            this.numBox.Min = this.track.Min;
+            this.numBox.Max = this.track.Max;
             this.numBox.Text = this.track.ValueText;
             this.mPercentMode = false;
             // Handlers are attached only after the first sync, so the start-up text assignment
@@ -335,7 +335,7 @@ namespace zalsaTec.Controls
         [Category("Custom"), Description("获取或设置最小值"), DefaultValue(0)]
         public int Min
         {
-            get { return (int)this.track.Min; }
+            get { return this.track.Min; }
             // The box text is read from the track after the bound changes, so the box shows
             // whatever value the track holds now.
             set { this.track.Min = value; this.numBox.Min = value; this.numBox.Text = this.track.ValueText; }
@@ -346,7 +346,7 @@ namespace zalsaTec.Controls
         [Category("Custom"), Description("获取或设置最大值"), DefaultValue(10)]
         public int Max
         {
-            get { return (int)this.track.Max; }
+            get { return this.track.Max; }
             // Same order as Min: set the track first, then the box bounds, then refresh the box
             // text from the track.
             set { this.track.Max = value; this.numBox.Max = value; this.numBox.Text = this.track.ValueText; }
@@ -357,7 +357,7 @@ namespace zalsaTec.Controls
         [Category("Custom"), Description("获取或设置当前值:int类型"), DefaultValue(0)]
         public int Value
         {
-            get { return (int)this.track.Value; }
+            get { return this.track.Value; }
             // The box shows the track's ValueText rather than the int passed in, so it reflects
             // the value as the track stored it.
             set { this.track.Value = value; this.numBox.Text = this.track.ValueText; }
@@ -452,8 +452,6 @@ namespace zalsaTec.Controls
         /// </summary>
         private void track_TrackValueChaned(object sender, EventArgs e)
         {
-            // Value casts the track value to int, so a fractional position is cut toward zero,
-            // e.g. 3.7 is shown as 3.
             this.numBox.Text = this.Value.ToString();
             if (this.TrackValueChaned != null)
             {

@@ -230,7 +230,7 @@ namespace zalsaTec.Controls {
                 // Example: Min 0, Max 10, Value 3 gives 0.3. When Min equals Max, Value is also
                 // Min, and the fraction is 0.
                 if (mMax == mMin) return 0;
-                float val = (float)(Value - mMin) / (float)(mMax - mMin);
+                float val = (float)(Value - mMin) / (mMax - mMin);
                 return val;
             }
             set {
@@ -680,7 +680,7 @@ namespace zalsaTec.Controls {
             if (Draging && MouseX != e.X) {
                 SliderStatus = ButtonStatus.Selected_Down;
                 //距离起点位置
-                var offset = (float)(e.X - SliderRectF.X - SliderWidth/2);
+                var offset = e.X - SliderRectF.X - SliderWidth/2;
                 //多少长度代表当前值
                 var stepWidth = StepWidth;
                 //移动距离需要达到步长的一半 才更改值，否则不更改值

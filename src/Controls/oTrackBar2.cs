@@ -687,7 +687,7 @@ namespace zalsaTec.Controls
             {
                 // When Min equals Max, Value is also Min, and the fraction is 0.
                 if (mMax == mMin) return 0;
-                float per = (float)(Value - mMin) / (float)(mMax - mMin);
+                float per = (float)(Value - mMin) / (mMax - mMin);
                 return per;
             }
             set
@@ -696,7 +696,7 @@ namespace zalsaTec.Controls
                 {
                     // The product is truncated toward zero before Min is added. Example: Min 0,
                     // Max 10, Percent 0.55 gives 5.
-                    Value = (int)(((float)mMax - (float)mMin) * value) + mMin;
+                    Value = (int)((mMax - (float)mMin) * value) + mMin;
                 }
             }
         }
@@ -739,7 +739,7 @@ namespace zalsaTec.Controls
                 else { r.Width = r.Height = Height - 1; }
                 // Slider geometry derives from the button square, or from a square of Height - 1
                 // when the buttons are hidden. Example: Height 21 gives 20 / 3 = 6.67.
-                return r.Width * 1.0f / 3.0f;
+                return r.Width / 3.0f;
             }
         }
 

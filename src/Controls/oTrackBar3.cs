@@ -652,7 +652,7 @@ namespace zalsaTec.Controls
 					rect.Width = rect.Height = Height - 1;
 				}
 
-				return rect.Width * 1.0f / 3;
+				return rect.Width / 3;
 			}
 		}
 

@@ -638,7 +638,7 @@ namespace zalsaTec.Controls
             {
                 // When Min equals Max, Value is also Min, and the fraction is 0.
                 if (mMax == mMin) return 0;
-                float ret = (float)(Value - mMin) / (float)(mMax - mMin);
+                float ret = (float)(Value - mMin) / (mMax - mMin);
                 return ret;
             }
             set
@@ -651,7 +651,7 @@ namespace zalsaTec.Controls
                     // Truncates toward zero, so a Percent that lands between two steps rounds
                     // down. Example: Min 0, Max 10, Percent 0.37 gives (int)3.7 + 0 = 3. The Value
                     // setter then clamps, so Percent outside 0..1 ends at Min or Max.
-                    Value = (int)((float)(mMax - mMin) * value) + mMin;
+                    Value = (int)((mMax - mMin) * value) + mMin;
                 }
             }
         }
@@ -703,13 +703,13 @@ namespace zalsaTec.Controls
                     // height stands in to keep the slider size.
                     tr.Width = tr.Height = Height - 1;
                 }
-                return tr.Width * 1 / 3;
+                return tr.Width / 3;
             }
         }
 
         float ButtonGap
         {
-            get { return ((float)SliderWidth) / 2 + 2; }
+            get { return SliderWidth / 2 + 2; }
         }
 
         float ButtonLineGap
@@ -727,7 +727,7 @@ namespace zalsaTec.Controls
                 // Buttons are square-based on the control height; height is two thirds of width
                 // and it is centred vertically. Example: Height 31 gives width 30, height 20, top
                 // 5.
-                r.Width = (float)(Height - 1);
+                r.Width = Height - 1;
                     r.Height = r.Width * 2 / 3;
                     r.Location = new PointF(0, r.Width / 2 - r.Height / 2);
                 }
@@ -747,15 +747,15 @@ namespace zalsaTec.Controls
         {
             get
             {
-                float width = (float)Width;
-                float height = (float)Height;
+                float width = Width;
+                float height = Height;
                 float hHeight = height * 0.2f;
 
                 // Bar starts after the minus button plus a gap and ends the same distance before
                 // the plus button; its height is 20% of the control, centred. When the buttons are
                 // hidden MinusRectF is empty, so only the gaps remain at each end.
                 RectangleF ret = new RectangleF(MinusRectF.Width + ButtonGap + 1, height / 2 - hHeight / 2,
-                    width - ((float)MinusRectF.Width) * 2 - ButtonGap * 2 - 1, hHeight);
+                    width - MinusRectF.Width * 2 - ButtonGap * 2 - 1, hHeight);
 
                 return ret;
             }
@@ -814,11 +814,11 @@ namespace zalsaTec.Controls
                 // The slider is two thirds of SliderWidth, which is itself a third of the button
                 // size, so with a 30-pixel-high control it is about 29/3*2/3, roughly 6.4 pixels
                 // wide.
-                mr.Width = (float)SliderWidth * 2 / 3;
+                mr.Width = SliderWidth * 2 / 3;
                 // Centres the slider on the bar's left edge at Percent 0, so at Percent 1 its
                 // centre sits on the right edge.
                 mr.X = BarRectF.X - mr.Width / 2;
-                float offSetX = (float)EffectiveSliderWidth * Percent;
+                float offSetX = EffectiveSliderWidth * Percent;
                 // Keeps the slider within the bar even when Percent is outside 0..1.
                 offSetX = Math.Max(0, Math.Min(BarRectF.Width, offSetX));
                 mr.Offset(offSetX, 0);
@@ -834,7 +834,7 @@ namespace zalsaTec.Controls
         {
             // Pixels per unit of value. Example: bar width 200, Min 0, Max 10 gives 20 pixels per
             // step.
-            get { return ((float)EffectiveSliderWidth) / (mMax - mMin); }
+            get { return EffectiveSliderWidth / (mMax - mMin); }
         }
 
         /// <summary>
@@ -993,7 +993,7 @@ namespace zalsaTec.Controls
             // and the properties accept any float without checking.
             linear.SetBlendTriangularShape(BarColorLinearFocus, BarColorLinearScale);
             
-            Util.FillRectangle(g, BarRectF, (float)rf.Height, linear);
+            Util.FillRectangle(g, BarRectF, rf.Height, linear);
             linear.Dispose();
             linear = null;
 
@@ -1100,12 +1100,12 @@ namespace zalsaTec.Controls
             Pen pen = new Pen(c);
             pen.Width = BarRectF.Height / 2;
             g.DrawLine(pen, new PointF(rect.X + 3  + ButtonLineGap ,  rect.Height / 2 + rect.Top),
-                new PointF(((float)Width) - 2 - ButtonLineGap , rect.Height / 2 + rect.Top));
+                new PointF(Width - 2 - ButtonLineGap , rect.Height / 2 + rect.Top));
 
             // The vertical stroke at the horizontal centre of the plus button turns the line into
             // a plus sign.
-            g.DrawLine(pen, new PointF(((float)Width) - rect.Width / 2, rect.Y + 3  +ButtonLineGap), 
-                new PointF(((float)Width) - rect.Width / 2, rect.Bottom - 2 - ButtonLineGap));
+            g.DrawLine(pen, new PointF(Width - rect.Width / 2, rect.Y + 3  +ButtonLineGap), 
+                new PointF(Width - rect.Width / 2, rect.Bottom - 2 - ButtonLineGap));
 
             pen.Dispose();
             pen = null;
@@ -1123,7 +1123,7 @@ namespace zalsaTec.Controls
                 new LinearGradientBrush(rf
                 , SliderButtonColorLinear1, SliderButtonColorLinear2, SliderButtonColorLinearAngle);
             linear.SetBlendTriangularShape(SliderButtonColorLinearFocus, SliderButtonColorLinearScale);
-            Util.FillRectangle(g, rf, (float)(rf.Height), linear);
+            Util.FillRectangle(g, rf, rf.Height, linear);
             linear.Dispose();
             linear = null;
         }

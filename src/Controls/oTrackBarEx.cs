@@ -78,7 +78,7 @@ namespace zalsaTec.Controls
         public string ValueText { get { return this.mValue.ToString(); } set { if (ValueText != value) { int result = 0; bool ret = int.TryParse(value, out result); if (ret) { this.Value = result; } } } }
 
         [Category("Custom"), Description(" 获取或设置当前值占总值的比例"), DefaultValue(0)]
-        public float Percent { get { if (mMax == mMin) return 0; float result = (float)(Value - mMin) / (float)(mMax - mMin); return result; } set { if (this.Percent != value) { this.Value = (int)((mMax - mMin) * value) + mMin; } } }
+        public float Percent { get { if (mMax == mMin) return 0; float result = (float)(Value - mMin) / (mMax - mMin); return result; } set { if (this.Percent != value) { this.Value = (int)((mMax - mMin) * value) + mMin; } } }
 
         public override Font Font
         {
