@@ -97,12 +97,9 @@ namespace zalsaTec.Controls
                 sf.FormatFlags = StringFormatFlags.NoWrap;
                 using (SolidBrush sb = new SolidBrush(this.ForeColor))
                 {
-                    using (Font font = new Font(Font.FontFamily, 20.0f))
-                    {
-                        // The text is drawn on one line, centred in BorderRect, using the
-                        // control's own Font.
-                        g.DrawString(this.Text, this.Font, sb, BorderRect, sf);
-                    }
+                    // The text is drawn on one line, centred in BorderRect, using the control's
+                    // own Font.
+                    g.DrawString(this.Text, this.Font, sb, BorderRect, sf);
                 }
             }
         }

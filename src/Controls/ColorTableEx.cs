@@ -99,8 +99,7 @@ namespace zalsaTec.Controls
                 return;
             }
 
-            if (colors != null)
-                mListColor = new List<Color>(colors);
+            mListColor = new List<Color>(colors);
             mSelectedIndex = 0;
 
             InitColorCount = mListColor.Count;

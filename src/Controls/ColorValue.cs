@@ -20,8 +20,6 @@ namespace zalsaTec.Controls
             this.InitializeComponent();
             // mColor starts black without writing the channel boxes or raising ColorValueChaned.
             this.mColor = System.Drawing.Color.Black;
-
-            return;
         }
 
         /// <summary>
@@ -65,7 +63,6 @@ namespace zalsaTec.Controls
                         this.ColorValueChaned(this, null);
                     }
                 }
-                return;
             }
         }
 
@@ -142,7 +139,6 @@ namespace zalsaTec.Controls
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
             base.OnPaint(e);
-            return;
         }
 
         /// <summary>
@@ -163,7 +159,6 @@ namespace zalsaTec.Controls
             // A click on the background moves focus to this control, away from the channel boxes.
             this.Focus();
             base.OnMouseDown(e);
-            return;
         }
 
         #endregion
@@ -207,7 +202,6 @@ namespace zalsaTec.Controls
         {
             // A click on a label also moves focus to the control instead of into a box.
             this.Focus();
-            return;
         }
 
         /// <summary>
@@ -216,7 +210,6 @@ namespace zalsaTec.Controls
         private void lbG_MouseDown(object sender, MouseEventArgs e)
         {
             this.Focus();
-            return;
         }
 
         /// <summary>
@@ -225,7 +218,6 @@ namespace zalsaTec.Controls
         private void lbB_MouseDown(object sender, MouseEventArgs e)
         {
             this.Focus();
-            return;
         }
         /// <summary>
         /// Red通道改变

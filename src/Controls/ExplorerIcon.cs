@@ -79,7 +79,7 @@ namespace zalsaTec.Controls
             {
                 int[] phiconLarge = new int[1];
                 int[] phiconSmall = new int[1];
-                UInt32 count = Win32.ExtractIconEx(strs[0], int.Parse(strs[1]), phiconLarge, phiconSmall, 1);
+                Win32.ExtractIconEx(strs[0], int.Parse(strs[1]), phiconLarge, phiconSmall, 1);
                 IntPtr hIcon = new IntPtr(isLarge ? phiconLarge[0] : phiconSmall[0]);
                 icon = Icon.FromHandle(hIcon);
             }

@@ -145,7 +145,6 @@ namespace zalsaTec.Controls
             {
                 this.mShowGap = value;
                 this.Invalidate();
-                return;
             }
         }
         /// <summary>
@@ -170,7 +169,6 @@ namespace zalsaTec.Controls
             {
                 this.mShowCheckBox = value;
                 this.Invalidate();
-                return;
             }
         }
 
@@ -205,7 +203,6 @@ namespace zalsaTec.Controls
 
                     if (this.CheckedChanged != null) this.CheckedChanged(this, null);
                 }
-                return;
             }
         }
 

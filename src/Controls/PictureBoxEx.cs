@@ -15,8 +15,6 @@ namespace zalsaTec.Controls
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.DoubleBuffered = true;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
-            
-            return;
         }
        
         /// <summary>

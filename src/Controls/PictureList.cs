@@ -27,19 +27,11 @@ namespace zalsaTec.Controls
             this.mImgLeft = 0;
             this.mImgTop = 0;
             this.mSelectedIndex = -1;
-
-            return;
         }
 
         public PictureList(System.Drawing.Image[] image)
             : this()
         {
-            this.InitializeComponent();
-
-            this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            this.DoubleBuffered = true;
-            this.SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
-
             // The images are added after this() has created the list.
             this.mListImage.AddRange(image);
         }
@@ -124,8 +116,6 @@ namespace zalsaTec.Controls
             //发生选择项改变事件
             if (this.SelectedIndexChanged != null)
                 this.SelectedIndexChanged(this, null);
-
-            return;
         }
 
         /// <summary>
@@ -135,7 +125,6 @@ namespace zalsaTec.Controls
         protected override void OnMouseLeave(System.EventArgs e)
         {
             base.OnMouseLeave(e);
-            return;
         }
 
         /// <summary>
@@ -205,8 +194,6 @@ namespace zalsaTec.Controls
             e.Graphics.DrawImage(bmp, this.ClientRectangle);
             bmp.Dispose();
             g.Dispose();
-
-            return;
         }
 
         #region 公共属性

@@ -59,7 +59,7 @@ namespace zalsaTec.Controls
                 // for as long as the image is in use.
                 resultImage = Image.FromStream(tempFileStream, true, false);
             }
-            else if (hbit != IntPtr.Zero)
+            else
             {
                 resultImage = Image.FromHbitmap(hbit);
             }

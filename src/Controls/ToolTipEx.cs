@@ -158,7 +158,6 @@ namespace zalsaTec.Controls
                 using (Brush brush = new SolidBrush(ForeColor))
                 {
                     e.Graphics.DrawString(this.txt, this.font, brush, e.Bounds, stringFormat);
-                    return;
                 }
             }
         }

@@ -52,7 +52,6 @@ namespace zalsaTec.Controls
             mEnabledChildWhenChecked = false;
             mShowText = true;
             mShowCheckBox = false;
-            mIsChecked = mIsChecked;
             mText = "trackCheckBar";
             track.TrackValueChaned += new EventHandler(track_TrackValueChaned);
         }

@@ -900,8 +900,7 @@ namespace zalsaTec.Controls
                 {
                     // When disabled, every part is forced to the disabled status whatever value
                     // was assigned, so the getters below return Util.DisableColor.
-                    SliderStatus = BarStatus = BarStatus = MinusStatus = MinusStatus = PlusStatus = PlusStatus =
-                        ButtonStatus.Dsiable;
+                    SliderStatus = BarStatus = MinusStatus = PlusStatus = ButtonStatus.Dsiable;
                     this.Invalidate();
                 }
                 else
@@ -910,7 +909,6 @@ namespace zalsaTec.Controls
                     // This lets the same setter run from OnEnabledChanged and OnMouseLeave, which
                     // carry no position.
                     Point pt = PointToClient(Cursor.Position);
-                    RectangleF r = RectangleF.Empty;
                     // The order of these tests matters. The slider overlaps the bar, so the slider
                     // is tested first and takes precedence, and exactly one part gets the new
                     // status while the others return to Default.
@@ -1295,11 +1293,8 @@ namespace zalsaTec.Controls
                     if ((ToolTipPoint.X != x || ToolTipPoint.Y != y) && ShowToolTip)
                     {
                         int testValue = MouseValue;
-                        if (ShowToolTip)
-                        {
-                            ShowToolTipText(testValue.ToString(), x, y);
-                            ToolTipPoint = new Point(x, y);
-                        }
+                        ShowToolTipText(testValue.ToString(), x, y);
+                        ToolTipPoint = new Point(x, y);
                     }
                 }
                 else

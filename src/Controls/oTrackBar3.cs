@@ -793,7 +793,6 @@ namespace zalsaTec.Controls
 			set
 			{
 				Point pt = PointToClient(System.Windows.Forms.Cursor.Position);
-				RectangleF rect = RectangleF.Empty;
 
 				if (Enabled)
 				{
@@ -1131,15 +1130,11 @@ namespace zalsaTec.Controls
 					// The tooltip is placed 30 px below the cursor so it does not cover the bar.
 					// It is reshown only when the point changes.
 					int y = e.Y + 30;
-					if (ToolTipPoint.X != x || ToolTipPoint.Y != y && ShowToolTip)
+					if ((ToolTipPoint.X != x || ToolTipPoint.Y != y) && ShowToolTip)
 					{
 						int val = MouseValue;
-
-						if (ShowToolTip)
-						{
-							ShowToolTipText(val.ToString(), x, y);
-							ToolTipPoint = new System.Drawing.Point(x, y);
-						}
+						ShowToolTipText(val.ToString(), x, y);
+						ToolTipPoint = new System.Drawing.Point(x, y);
 					}
 				}
 				else

@@ -1242,12 +1242,8 @@ namespace zalsaTec.Controls
                     if ((ToolTipPoint.X != x || ToolTipPoint.Y != y) && ShowToolTip)
                     {
                         int v = MouseValue;
-                        if (ShowToolTip)
-                        {
-                            ShowToolTipText(v.ToString(), x, y);
-                            ToolTipPoint = new Point(x, y);
-                        }
-                        
+                        ShowToolTipText(v.ToString(), x, y);
+                        ToolTipPoint = new Point(x, y);
 
                     }
                     

@@ -463,9 +463,6 @@ namespace zalsaTec.Forms
             {
 
                 Color c = mTitleBarColorDefault;
-                if (mMouseInTitleBarRegion)
-                {
-                }
 
                 using (
                     SolidBrush b =
