@@ -172,8 +172,7 @@ namespace zalsaTec.Controls
         {
             get
             {
-                var label = this.lbR;
-                label = lbR.Width >= lbG.Width ? lbR : lbG;
+                var label = lbR.Width >= lbG.Width ? lbR : lbG;
                 label = label.Width >= lbB.Width ? label : lbB;
                 return label;
             }

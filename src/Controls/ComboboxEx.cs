@@ -66,8 +66,7 @@ namespace zalsaTec.Controls
         {
             get
             {
-                Color result = BackColor;
-                return result;
+                return BackColor;
             }
         }
         private RectangleF BackgroudRectF
@@ -382,11 +381,10 @@ namespace zalsaTec.Controls
             // The arrow centre is pushed 2.5 px right of the button middle to make up for the 5 px
             // left shift in ButtonRectF.
             PointF pos = new PointF(buttonRect.Left + ((buttonRect.Width / 2) + 2.5f), buttonRect.Top + buttonRect.Height / 2);
-            PointF[] arrow = null;
             SolidBrush brush = new SolidBrush(arrowColor);
 
             // A downward triangle 10 px wide and 6 px tall around the centre.
-            arrow = new PointF[]{new PointF(pos.X - 5, pos.Y - 3),
+            PointF[] arrow = new PointF[]{new PointF(pos.X - 5, pos.Y - 3),
                                 new PointF(pos.X + 5, pos.Y - 3), 
                                 new PointF(pos.X, pos.Y + 3)};
 

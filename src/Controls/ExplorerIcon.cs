@@ -119,8 +119,7 @@ namespace zalsaTec.Controls
             rcWidth = (int)(originW * originWidthHeightPercent);
             rcHeight = (int)(originH * originWidthHeightPercent);
 
-            Bitmap destBmp = null;
-            destBmp = new Bitmap(maxDestSize.Width, maxDestSize.Height);
+            Bitmap destBmp = new Bitmap(maxDestSize.Width, maxDestSize.Height);
             // An image read without a resolution (0, as from a JPEG with no density unit) leaves the
             // new bitmap's own.
             if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
@@ -135,15 +134,9 @@ namespace zalsaTec.Controls
                 rcWidth, rcHeight);
             graphics.Dispose();
 
-            Bitmap bmp = destBmp;
-            Icon icon = null;
-            if (bmp != null)
-            {
-                // GetHicon makes a separate icon handle, so the bitmap is disposed right after.
-                icon = Icon.FromHandle(bmp.GetHicon());
-                bmp.Dispose();
-                bmp = null;
-            }
+            // GetHicon makes a separate icon handle, so the bitmap is disposed right after.
+            Icon icon = Icon.FromHandle(destBmp.GetHicon());
+            destBmp.Dispose();
             return icon;
         }
 
@@ -154,8 +147,7 @@ namespace zalsaTec.Controls
         public static Icon FromImage(string filePath, Size maxDestSize)
         {
             if (string.IsNullOrEmpty(filePath)) return null;
-            Image image = null;
-            image = Image.FromFile(filePath);
+            Image image = Image.FromFile(filePath);
             if (image == null) return null;
             Icon icon = DrawImage2Icon(image, maxDestSize);
             image.Dispose();
@@ -170,8 +162,7 @@ namespace zalsaTec.Controls
         public static Icon FromImage(IntPtr hbitmap, Size maxDestSize)
         {
             if (hbitmap == IntPtr.Zero) return null;
-            Image image = null;
-            image = Image.FromHbitmap(hbitmap);
+            Image image = Image.FromHbitmap(hbitmap);
             if (image == null) return null;
             Icon icon = DrawImage2Icon(image, maxDestSize);
             image.Dispose();

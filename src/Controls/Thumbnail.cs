@@ -86,8 +86,7 @@ namespace zalsaTec.Controls
             int rectWidth = (int)(originW * originWidthHeightPercent);
             int rectHeight = (int)(originH * originWidthHeightPercent);
 
-            Bitmap outBitmap = null;
-            outBitmap = new Bitmap(rcWidth, rcHeight);
+            Bitmap outBitmap = new Bitmap(rcWidth, rcHeight);
             // An image read without a resolution (0, as from a JPEG with no density unit) leaves the
             // new bitmap's own.
             if (resultImage.HorizontalResolution > 0 && resultImage.VerticalResolution > 0)

@@ -455,23 +455,18 @@ namespace zalsaTec.Controls {
                 // matters: the knob overlaps the bar, so it is tested before the bar.
                 if (MinusRectF.Contains(PointToClient(Cursor.Position))) {
                     MinusStatus = value;
-                    const ButtonStatus normalStatus = ButtonStatus.Default;
-                    BarStatus = SliderStatus = PlusStatus = normalStatus;
+                    BarStatus = SliderStatus = PlusStatus = ButtonStatus.Default;
                 } else if (PlusRectF.Contains(PointToClient(Cursor.Position))) {
                     PlusStatus = value;
-                    const ButtonStatus normalStatus = ButtonStatus.Default;
-                    BarStatus = SliderStatus = MinusStatus = normalStatus;
+                    BarStatus = SliderStatus = MinusStatus = ButtonStatus.Default;
                 } else if (SliderRectF.Contains(PointToClient(Cursor.Position))) {
                     SliderStatus = value;
-                    const ButtonStatus normalStatus = ButtonStatus.Default;
-                    BarStatus = PlusStatus = MinusStatus = normalStatus;
+                    BarStatus = PlusStatus = MinusStatus = ButtonStatus.Default;
                 } else if (BarRectF.Contains(PointToClient(Cursor.Position))) {
                     BarStatus = value;
-                    const ButtonStatus normalStatus = ButtonStatus.Default;
-                    SliderStatus = PlusStatus = MinusStatus = normalStatus;
+                    SliderStatus = PlusStatus = MinusStatus = ButtonStatus.Default;
                 } else {
-                    const ButtonStatus normalStatus = ButtonStatus.Default;
-                    BarStatus = SliderStatus = PlusStatus = MinusStatus = normalStatus;
+                    BarStatus = SliderStatus = PlusStatus = MinusStatus = ButtonStatus.Default;
                 }
             }
         }

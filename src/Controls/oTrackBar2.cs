@@ -957,8 +957,7 @@ namespace zalsaTec.Controls
         {
             get
             {
-                Color c = Color.White;
-                return c;
+                return Color.White;
             }
         }
 

@@ -775,10 +775,7 @@ namespace zalsaTec.Controls
 		{
 			get
 			{
-				float step = 0;
-
-				step = EffectiveSliderWidth / (mMax - mMin);
-				return step;
+				return EffectiveSliderWidth / (mMax - mMin);
 			}
 		}
 		private ButtonStatus SliderStatus { get; set; }
@@ -835,9 +832,7 @@ namespace zalsaTec.Controls
 		{
 			get
 			{
-				Color clr = Color.White;
-
-				return clr;
+				return Color.White;
 			}
 		}
 

@@ -903,12 +903,7 @@ namespace zalsaTec.Controls
         {
             get
             {
-
-
-                Color basec = Color.White;
-
-                return basec;
-
+                return Color.White;
             }
         }
 

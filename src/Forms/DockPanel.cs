@@ -410,8 +410,6 @@ namespace zalsaTec.Forms
         {
             get
             {
-                bool Result = false;
-
                 // The form's Location is converted into the dock owner's client coordinates. A
                 // title-bar-sized rectangle there is tested against mDockRegion. With no dock
                 // owner the result is always false.
@@ -422,7 +420,7 @@ namespace zalsaTec.Forms
                     return mDockRegion.IntersectsWith(re);
                 }
 
-                return Result;
+                return false;
             }
         }
 
@@ -565,11 +563,10 @@ namespace zalsaTec.Forms
         /// </summary>
         public void SetWindowRegion()
         {
-            GraphicsPath FormPath;
             // The rectangle starts one pixel outside the top-left corner and is one pixel wider,
             // so the clipped edge falls outside the visible area.
             Rectangle rect = new Rectangle(-1, -1, this.Width + 1, this.Height);
-            FormPath = GetRoundedRectPath(rect, 24);
+            GraphicsPath FormPath = GetRoundedRectPath(rect, 24);
             this.Region = new Region(FormPath);
         }
 
@@ -608,9 +605,8 @@ namespace zalsaTec.Forms
             if (mIsDrawBoder)
             {
                 g.SmoothingMode = SmoothingMode.HighQuality;
-                GraphicsPath FormPath;
                 Rectangle rect = new Rectangle(-1, -1, this.Width + 1, this.Height);
-                FormPath = GetRoundedRectPath(rect, 24);
+                GraphicsPath FormPath = GetRoundedRectPath(rect, 24);
                 using (Pen p = new Pen(Color.Black))
                 {
                     g.DrawPath(p, FormPath);
