@@ -59,8 +59,8 @@ namespace zalsaTec.Controls
             mSelectedIndex = 0;
             mColorSortMode = ColorSortMode.Brightness;
 
-            PropertyInfo[] colorProperites = typeof(Color).GetProperties(BindingFlags.Public | BindingFlags.Static);
-            foreach (PropertyInfo p in colorProperites)
+            PropertyInfo[] colorProperties = typeof(Color).GetProperties(BindingFlags.Public | BindingFlags.Static);
+            foreach (PropertyInfo p in colorProperties)
             {
                 // Only properties of type Color are kept; other static members are skipped.
                 if (p.PropertyType == typeof(Color))

@@ -168,7 +168,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 获取标签控件中宽度最大的控件
         /// </summary>
-        private System.Windows.Forms.Label MaxgWidthLabel
+        private System.Windows.Forms.Label MaxWidthLabel
         {
             get
             {

@@ -69,7 +69,7 @@ namespace zalsaTec.Controls
                 return BackColor;
             }
         }
-        private RectangleF BackgroudRectF
+        private RectangleF BackgroundRectF
         {
             get
             {
@@ -82,22 +82,22 @@ namespace zalsaTec.Controls
                 return result;
             }
         }
-        private RectangleF FillBackgroudRectF
+        private RectangleF FillBackgroundRectF
         {
             get
             {
-                RectangleF result = BackgroudRectF;
+                RectangleF result = BackgroundRectF;
                 // One pixel in from the outer rectangle, so the gradient fill leaves the border
                 // line uncovered.
                 result.Inflate(-1, -1);
                 return result;
             }
         }
-        private RectangleF DisableBackgroudRectF
+        private RectangleF DisableBackgroundRectF
         {
             get
             {
-                RectangleF result = BackgroudRectF;
+                RectangleF result = BackgroundRectF;
                 // Two pixels in, so the disabled fill sits inside the border drawn one pixel in.
                 result.Inflate(-2, -2);
                 return result;
@@ -114,7 +114,7 @@ namespace zalsaTec.Controls
         }
         private RectangleF BorderRectF
         {
-            get { return BackgroudRectF; }
+            get { return BackgroundRectF; }
         }
 
         /// <summary>
@@ -307,7 +307,7 @@ namespace zalsaTec.Controls
 
         private void DrawBackground(Graphics g)
         {
-            RectangleF rect = this.BackgroudRectF;
+            RectangleF rect = this.BackgroundRectF;
             Color baseColor = this.BaseColor;
             // The base color fills the whole outer rectangle first, so corners outside the rounded
             // inner fill keep the back color.
@@ -320,7 +320,7 @@ namespace zalsaTec.Controls
                 LinearGradientBrush lgb = new LinearGradientBrush(rect, beginColor, endColor, -90);
                 // Peaks at the middle and fades to both edges, giving a vertical highlight band.
                 lgb.SetBlendTriangularShape(0.5f, 1f);
-                zalsaTec.Utility.Util.FillRectangle(g, FillBackgroudRectF, this.Height, lgb);
+                zalsaTec.Utility.Util.FillRectangle(g, FillBackgroundRectF, this.Height, lgb);
                 lgb.Dispose();
                 lgb = null;
             }
@@ -328,7 +328,7 @@ namespace zalsaTec.Controls
             {
                 // The same brush is reused with the disabled color before it is disposed below.
                 brush.Color = zalsaTec.Utility.Util.DisableColor;
-                zalsaTec.Utility.Util.FillRectangle(g, DisableBackgroudRectF, this.Height, brush);
+                zalsaTec.Utility.Util.FillRectangle(g, DisableBackgroundRectF, this.Height, brush);
             }
 
             brush.Dispose();

@@ -330,12 +330,12 @@ namespace zalsaTec.Controls
             }
             else
             {
-                var font = this.ForeColor;
+                var color = this.ForeColor;
 
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                 this.DrawBox(e.Graphics);
                 this.DrawCheckedFlag(e.Graphics, StringAlignment.Near, StringAlignment.Center, this.CheckedFlag);
-                this.DrawText(e.Graphics, StringAlignment.Near, StringAlignment.Center, this.Text, this.TextRectF, font);
+                this.DrawText(e.Graphics, StringAlignment.Near, StringAlignment.Center, this.Text, this.TextRectF, color);
                 this.DrawBorder(e.Graphics);
             }
         }

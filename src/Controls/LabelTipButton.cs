@@ -16,7 +16,7 @@ namespace zalsaTec.Controls
     ]
     public class LabelTipButton : TipButton
     {
-        #region Defalult Properties
+        #region Default Properties
 
         /// <summary>
         /// 按钮大小

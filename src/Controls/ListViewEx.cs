@@ -14,7 +14,7 @@ namespace zalsaTec.Controls
     /// </summary>
     public class ListViewEx : ListView
     {
-        #region Feilds
+        #region Fields
         private ImageList imgListSmall;
         private ImageList imgListLarge;
         /// <summary>

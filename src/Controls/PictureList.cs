@@ -103,7 +103,7 @@ namespace zalsaTec.Controls
                     {
                         // The index is row-major: row 1, column 2 with 4 columns gives 6. Cells in
                         // a partial last row can give an index past the image count, and
-                        // SelctedImage then returns null.
+                        // SelectedImage then returns null.
                         this.mSelectedIndex = i * mColumns + j;
                     }
                 }
@@ -130,7 +130,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 绘制当前选择框
         /// </summary>
-        private void DrawSelectedBoarder(Graphics g, int index)
+        private void DrawSelectedBorder(Graphics g, int index)
         {
             // -1 means no selection, so nothing is drawn.
             if (index < 0) return;
@@ -188,7 +188,7 @@ namespace zalsaTec.Controls
             }
 
             //绘制选择边框
-            this.DrawSelectedBoarder(g, mSelectedIndex);
+            this.DrawSelectedBorder(g, mSelectedIndex);
 
             //将临时bmp绘画到指定区域
             e.Graphics.DrawImage(bmp, this.ClientRectangle);
@@ -255,7 +255,7 @@ namespace zalsaTec.Controls
         /// 设置或获取图片列表选择项的序号
         /// </summary>
         [Category("Custom"), Description("当前选择序号")]
-        public int SelctedIndex
+        public int SelectedIndex
         {
             get
             {
@@ -264,7 +264,7 @@ namespace zalsaTec.Controls
             set
             {
                 // Unlike a mouse press, this raises the event only when the value changes. Any int
-                // is accepted, and SelctedImage treats out-of-range values as no image.
+                // is accepted, and SelectedImage treats out-of-range values as no image.
                 if (this.mSelectedIndex != value)
                 {
                     this.mSelectedIndex = value;
@@ -281,7 +281,7 @@ namespace zalsaTec.Controls
         /// 获取列表当前选择的图片
         /// </summary>
         [Category("Custom"), Description("当前选择图片")]
-        public Image SelctedImage
+        public Image SelectedImage
         {
             get
             {

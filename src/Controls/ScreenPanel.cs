@@ -16,11 +16,11 @@ namespace zalsaTec.Controls
         private int mFrameWidth;
         private SplitMode mSplitMode;
         private PanelEx[] mScreens;
-        private List<PanelEx> mDispalyScreens;
+        private List<PanelEx> mDisplayScreens;
         private List<PanelEx> mSelectedScreens;
         private bool mLockScreen;
         private Orientation mTwoScreenOrientation;
-        private bool mDragingSplitLine;
+        private bool mDraggingSplitLine;
         private bool mEnabledragSplitLine;
         private Pen mPline;
         private Point mPreMs;
@@ -73,7 +73,7 @@ namespace zalsaTec.Controls
             xSplit.BackColor = ySplit.BackColor = mLineColor;
 
             //拖动分屏
-            mDragingSplitLine = false;
+            mDraggingSplitLine = false;
             mEnabledragSplitLine = true;
 
             //屏幕
@@ -89,16 +89,16 @@ namespace zalsaTec.Controls
             scrn1.Visible = true;
             scrn2.Visible = scrn3.Visible = scrn4.Visible = false;
 
-            // Both lists start with scrn1, so index 0 of mDispalyScreens and mSelectedScreens
+            // Both lists start with scrn1, so index 0 of mDisplayScreens and mSelectedScreens
             // exists from here on. DrawOneScreenFlag and SetDisplayScreens read element 0 without
             // checking.
-            mDispalyScreens = new List<PanelEx>(mScreens.Length);
-            mDispalyScreens.Add(scrn1);
+            mDisplayScreens = new List<PanelEx>(mScreens.Length);
+            mDisplayScreens.Add(scrn1);
             mSelectedScreens = new List<PanelEx>(mScreens.Length);
             mSelectedScreens.Add(scrn1);
-            // SetDisplayScreenPostions returns early while mScreens is null, so this call must
+            // SetDisplayScreenPositions returns early while mScreens is null, so this call must
             // come after mScreens has been assigned.
-            SetDisplayScreenPostions(mSplitMode);          
+            SetDisplayScreenPositions(mSplitMode);          
         }
       
         protected override void OnLoad(EventArgs e)
@@ -172,7 +172,7 @@ namespace zalsaTec.Controls
         /// </summary>       
         public PanelEx[] DispalyScreens
         {
-            get { return mDispalyScreens.ToArray(); }
+            get { return mDisplayScreens.ToArray(); }
         }
 
         /// <summary>
@@ -197,10 +197,10 @@ namespace zalsaTec.Controls
                 if (mSplitMode != value)
                 {
                     mSplitMode = value;
-                    // The field is assigned first because RestToDefaultStatus reads mSplitMode
+                    // The field is assigned first because ResetToDefaultStatus reads mSplitMode
                     // rather than its argument. Setting the same mode again does nothing and
                     // raises no event.
-                    RestToDefaultStatus(value);
+                    ResetToDefaultStatus(value);
                     if (SplitModeChanged != null)
                     {
                         // EventArgs is passed as null, so handlers must not dereference it.
@@ -226,7 +226,7 @@ namespace zalsaTec.Controls
                 if (mTwoScreenOrientation != value)
                 {
                     mTwoScreenOrientation = value;
-                    RestToDefaultStatus(mSplitMode);
+                    ResetToDefaultStatus(mSplitMode);
                     Invalidate();
                 }
             }
@@ -327,19 +327,19 @@ namespace zalsaTec.Controls
                     mSelectedScreens.Clear();
                     if (value)
                     {
-                        foreach (PanelEx item in mDispalyScreens)
+                        foreach (PanelEx item in mDisplayScreens)
                         {
                             item.Selected = true;
                         }
-                        mSelectedScreens.AddRange(mDispalyScreens);
+                        mSelectedScreens.AddRange(mDisplayScreens);
                     }
                     else
                     {
-                        foreach (PanelEx item in mDispalyScreens)
+                        foreach (PanelEx item in mDisplayScreens)
                         {
-                            // Equals compares references, so only mDispalyScreens[0] itself stays
+                            // Equals compares references, so only mDisplayScreens[0] itself stays
                             // selected.
-                            if (item.Equals(mDispalyScreens[0]))
+                            if (item.Equals(mDisplayScreens[0]))
                             {
                                 item.Selected = true;// 激活
                             }
@@ -348,7 +348,7 @@ namespace zalsaTec.Controls
                                 item.Selected = false;
                             }
                         }
-                        mSelectedScreens.Add(mDispalyScreens[0]);
+                        mSelectedScreens.Add(mDisplayScreens[0]);
                     }
                     if (SelectedSplitScreenIndexChanged != null)
                     {
@@ -406,7 +406,7 @@ namespace zalsaTec.Controls
                 // In the designer the whole layout is rebuilt from the centre. At run time the
                 // split positions are kept and only the line lengths and pane bounds are
                 // refreshed.
-                RestToDefaultStatus(mSplitMode);
+                ResetToDefaultStatus(mSplitMode);
             }
             else
             {
@@ -415,7 +415,7 @@ namespace zalsaTec.Controls
                 SuspendLayout();
                 xSplit.Height = Height;
                 ySplit.Width = Width;
-                SetDisplayScreenPostions(mSplitMode);
+                SetDisplayScreenPositions(mSplitMode);
                 ResumeLayout();
             }
         }
@@ -425,7 +425,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 恢复默认状态
         /// </summary>
-        private void RestToDefaultStatus(SplitMode mode)
+        private void ResetToDefaultStatus(SplitMode mode)
         {
             // The parameter is unused and mSplitMode is used instead. Callers set the field first.
             SuspendLayout();
@@ -437,8 +437,8 @@ namespace zalsaTec.Controls
             // then they are laid out against the lines, and only then are they shown.
             ResetSplitLinePosition(mSplitMode);
             SetDisplayScreens(mSplitMode);
-            SetDisplayScreenPostions(mSplitMode);
-            foreach (var item in mDispalyScreens)
+            SetDisplayScreenPositions(mSplitMode);
+            foreach (var item in mDisplayScreens)
             {
                 item.Visible = true;
             }
@@ -627,7 +627,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// Not called in the code shown.
         /// </summary>
-        private void SetSplitLineVisble(SplitMode mode)
+        private void SetSplitLineVisible(SplitMode mode)
         {
             switch (mode)
             {
@@ -673,7 +673,7 @@ namespace zalsaTec.Controls
         /// </summary>       
         private void SetDisplayScreens(SplitMode mode)
         {
-            mDispalyScreens.Clear();
+            mDisplayScreens.Clear();
             switch (mode)
             {
                 case SplitMode.OneScreen:
@@ -681,11 +681,11 @@ namespace zalsaTec.Controls
                     {
                         // While locked, the layout always starts at slot 0. While unlocked, the
                         // first selected pane leads.
-                        mDispalyScreens.Add(mScreens[0]);
+                        mDisplayScreens.Add(mScreens[0]);
                     }
                     else
                     {
-                        mDispalyScreens.Add(mSelectedScreens[0]);
+                        mDisplayScreens.Add(mSelectedScreens[0]);
                     }
                     break;
                 case SplitMode.TwoScreen:
@@ -720,13 +720,13 @@ namespace zalsaTec.Controls
                             }
                         }
                     }
-                    mDispalyScreens.Add(sn1);
-                    mDispalyScreens.Add(sn2);
+                    mDisplayScreens.Add(sn1);
+                    mDisplayScreens.Add(sn2);
                     break;
                 case SplitMode.FourScreen:
                     foreach (PanelEx item in mScreens)
                     {
-                        mDispalyScreens.Add(item);
+                        mDisplayScreens.Add(item);
                     }
                     break;
                 case SplitMode.TwoScreenAdd:
@@ -744,7 +744,7 @@ namespace zalsaTec.Controls
         /// <param name="y"></param>
         /// <param name="w"></param>
         /// <param name="h"></param>
-        private void SetScreenPostion(PanelEx scrn, int x,int y,int w,int h)
+        private void SetScreenPosition(PanelEx scrn, int x,int y,int w,int h)
         {
             scrn.Location = new Point(x, y);
             scrn.Size = new Size(w, h);
@@ -753,7 +753,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 设置显示的分屏的位置
         /// </summary>       
-        private void SetDisplayScreenPostions(SplitMode mode)
+        private void SetDisplayScreenPositions(SplitMode mode)
         {
             if (mScreens == null)
             {
@@ -771,8 +771,8 @@ namespace zalsaTec.Controls
                     x = y = FrameWidth;
                     w = this.Width - FrameWidth * 2;
                     h = this.Height - FrameWidth * 2;
-                    mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
-                    SetScreenPostion(mDispalyScreens[0], x, y, w, h);
+                    mDisplayScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
+                    SetScreenPosition(mDisplayScreens[0], x, y, w, h);
                     break;
                 case SplitMode.TwoScreen:
                     if (mTwoScreenOrientation == Orientation.Horizontal)
@@ -783,26 +783,26 @@ namespace zalsaTec.Controls
                         // divider.
                         w=xSplit.Left- FrameWidth;
                         h=Height-FrameWidth-y;
-                        mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
-                        SetScreenPostion(mDispalyScreens[0], x, y, w, h);
+                        mDisplayScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
+                        SetScreenPosition(mDisplayScreens[0], x, y, w, h);
                         
                         x = xSplit.Right;
                         w = Width - FrameWidth - x;
-                        mDispalyScreens[1].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Left;
-                        SetScreenPostion(mDispalyScreens[1], x, y, w, h);
+                        mDisplayScreens[1].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Left;
+                        SetScreenPosition(mDisplayScreens[1], x, y, w, h);
                     }
                     else if (mTwoScreenOrientation == Orientation.Vertical)
                     {
                         x = y = FrameWidth;
                         w = Width - FrameWidth - x;
                         h = ySplit.Top- FrameWidth;
-                        mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
-                        SetScreenPostion(mDispalyScreens[0], x, y, w, h);
+                        mDisplayScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
+                        SetScreenPosition(mDisplayScreens[0], x, y, w, h);
                         
                         y = ySplit.Bottom;
                         h = Height - FrameWidth - y;
-                        mDispalyScreens[1].LabelLocation = AnchorStyles.Top | AnchorStyles.Right;
-                        SetScreenPostion(mDispalyScreens[1], x, y, w, h);
+                        mDisplayScreens[1].LabelLocation = AnchorStyles.Top | AnchorStyles.Right;
+                        SetScreenPosition(mDisplayScreens[1], x, y, w, h);
                     }
                     break;
 
@@ -813,26 +813,26 @@ namespace zalsaTec.Controls
                     // right panes start at 139 and are 139 wide.
                     w = xSplit.Left-x;
                     h = ySplit.Top-y;
-                    mDispalyScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
-                    SetScreenPostion(mDispalyScreens[0],x, y,w,h);
+                    mDisplayScreens[0].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Right;
+                    SetScreenPosition(mDisplayScreens[0],x, y,w,h);
                     x = xSplit.Right;
                     w= this.Width -FrameWidth- x;
-                    mDispalyScreens[1].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Left;
-                    SetScreenPostion(mDispalyScreens[1], x, y, w, h);
+                    mDisplayScreens[1].LabelLocation = AnchorStyles.Bottom | AnchorStyles.Left;
+                    SetScreenPosition(mDisplayScreens[1], x, y, w, h);
 
                     x = FrameWidth;
                     y = ySplit.Bottom;
                     w = xSplit.Left-x;
                     h = Height -FrameWidth- y;
-                    mDispalyScreens[2].LabelLocation = AnchorStyles.Top | AnchorStyles.Right;
-                    SetScreenPostion(mDispalyScreens[2], x, y, w, h);
+                    mDisplayScreens[2].LabelLocation = AnchorStyles.Top | AnchorStyles.Right;
+                    SetScreenPosition(mDisplayScreens[2], x, y, w, h);
                     
                     x = xSplit.Right;
                     y = ySplit.Bottom;
                     w = this.Width - FrameWidth-x;
                     h = this.Height -FrameWidth- y;
-                    mDispalyScreens[3].LabelLocation = AnchorStyles.Top | AnchorStyles.Left;
-                    SetScreenPostion(mDispalyScreens[3], x, y, w, h);                     
+                    mDisplayScreens[3].LabelLocation = AnchorStyles.Top | AnchorStyles.Left;
+                    SetScreenPosition(mDisplayScreens[3], x, y, w, h);                     
                     break;
                 
                 case SplitMode.TwoScreenAdd:
@@ -960,14 +960,14 @@ namespace zalsaTec.Controls
             if (Rcc.Contains(e.Location))
             {
                 //复原
-                RestToDefaultStatus(mSplitMode);               
+                ResetToDefaultStatus(mSplitMode);               
             }
             else if (Rcx1.Contains(e.Location)
                 || Rcx2.Contains(e.Location)
                 || Rcy1.Contains(e.Location)
                 || Rcy2.Contains(e.Location))
             {
-                mDragingSplitLine = true;
+                mDraggingSplitLine = true;
                 // mPreMs is only written in the code shown.
                 mPreMs = e.Location;
                 this.Cursor = GetCursor(e);
@@ -980,22 +980,22 @@ namespace zalsaTec.Controls
             }
             else
             {
-                mDragingSplitLine = false;
+                mDraggingSplitLine = false;
                 if (!mLockScreen)
                 {
                     // A click is a new selection. Only panes whose bounds contain the point stay
                     // selected, and a click on a gap, where no pane is, keeps the selection as it
                     // is. The event is raised even when nothing changed.
-                    if (!mDispalyScreens.Exists(s => s.Bounds.Contains(e.Location))) return;
+                    if (!mDisplayScreens.Exists(s => s.Bounds.Contains(e.Location))) return;
                     mSelectedScreens.Clear();
                     //判断是否选中了屏
-                    for (int i = 0; i < mDispalyScreens.Count; i++)
+                    for (int i = 0; i < mDisplayScreens.Count; i++)
                     {
-                        Rectangle rect = new Rectangle(mDispalyScreens[i].Location, mDispalyScreens[i].Size);
-                        mDispalyScreens[i].Selected = rect.Contains(e.Location);
-                        if (mDispalyScreens[i].Selected)
+                        Rectangle rect = new Rectangle(mDisplayScreens[i].Location, mDisplayScreens[i].Size);
+                        mDisplayScreens[i].Selected = rect.Contains(e.Location);
+                        if (mDisplayScreens[i].Selected)
                         {
-                            mSelectedScreens.Add(mDispalyScreens[i]);
+                            mSelectedScreens.Add(mDisplayScreens[i]);
                         }
                     }                    
                     if (SelectedSplitScreenIndexChanged != null)
@@ -1012,7 +1012,7 @@ namespace zalsaTec.Controls
             if (SplitMode == SplitMode.OneScreen ||
                 SplitMode == SplitMode.TwoScreenAdd)
                 return;
-            if (!mDragingSplitLine)
+            if (!mDraggingSplitLine)
             {              
                 // While no drag is active, the cursor shape shows which zone the mouse is over,
                 // and OnMouseDown later relies on that shape.
@@ -1029,15 +1029,15 @@ namespace zalsaTec.Controls
             base.OnMouseUp(e);
             if (e.Button == MouseButtons.Left)
             {
-                if (mDragingSplitLine)
+                if (mDraggingSplitLine)
                 {
-                    mDragingSplitLine = false;
+                    mDraggingSplitLine = false;
                     // On release the previews are hidden, the real lines are committed to their
                     // positions, and the panes are laid out again in one pass.
                     xSplitPre.Visible = ySplitPre.Visible = false;
                     SuspendLayout();
                     SetSplitLinePosition(mSplitMode);
-                    SetDisplayScreenPostions(mSplitMode);
+                    SetDisplayScreenPositions(mSplitMode);
                     ResumeLayout();
                 }
             }

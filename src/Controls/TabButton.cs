@@ -25,7 +25,7 @@ namespace zalsaTec.Controls
             SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer, true);
             // The background is stretched to the button size, so any tab width works with one
             // image.
-            this.BackgroundImage = defalutImage;
+            this.BackgroundImage = defaultImage;
             BackgroundImageLayout = ImageLayout.Stretch;
         }
         #endregion
@@ -42,10 +42,10 @@ namespace zalsaTec.Controls
                 smallIcon.Dispose();
                 smallIcon = null;
             }
-            if (defalutImage != null)
+            if (defaultImage != null)
             {
-                defalutImage.Dispose();
-                defalutImage = null;
+                defaultImage.Dispose();
+                defaultImage = null;
             }
             if (downImage != null)
             {
@@ -57,7 +57,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 绘制控件选中状态下图片。
         /// </summary>
-        private void DrawSeletedStauts()
+        private void DrawSelectedStatus()
         {
             // Without a parent, the Selected setter only stores the field.
             if (this.Parent == null)
@@ -85,7 +85,7 @@ namespace zalsaTec.Controls
                         {
                             cr.selected = false;
                             OnContextControlChanged(cr.ContextControls, cr.selected);
-                            cr.BackgroundImage = cr.defalutImage;
+                            cr.BackgroundImage = cr.defaultImage;
                             cr.Top = 0;
                             cr.Height = this.Height + 2;
                         }
@@ -126,7 +126,7 @@ namespace zalsaTec.Controls
             // therefore only receives clicks that changed the selection.
             if (selected) return;
             if (e.Button != MouseButtons.Left) return;
-            DrawSeletedStauts();
+            DrawSelectedStatus();
             base.OnMouseClick(e);
         }
 
@@ -135,7 +135,7 @@ namespace zalsaTec.Controls
         /// </summary>
         protected override void OnMouseLeave(System.EventArgs e)
         {
-            if (!selected) this.BackgroundImage = defalutImage;
+            if (!selected) this.BackgroundImage = defaultImage;
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace zalsaTec.Controls
         {
             get { return selected; }
             // Only a change to selected draws the selected state, which moves the tab down once.
-            set { bool wasSelected = selected; this.selected = value; if (value && !wasSelected) DrawSeletedStauts(); }
+            set { bool wasSelected = selected; this.selected = value; if (value && !wasSelected) DrawSelectedStatus(); }
         }
 
          /// <summary>
@@ -226,7 +226,7 @@ namespace zalsaTec.Controls
 
         private Image smallIcon = null;
         private string txt = "TabButton";
-        private Image defalutImage = zalsaTec.Properties.Resources.tabdefault;
+        private Image defaultImage = zalsaTec.Properties.Resources.tabdefault;
         private Image downImage = zalsaTec.Properties.Resources.tabover;
         private bool selected = false;
         private List<Control> listControl = new List<Control>();

@@ -131,9 +131,9 @@ namespace zalsaTec.Controls
             using (Graphics graphics = Graphics.FromHwnd(this.Handle))
             {
                 SizeF sizeF = graphics.MeasureString(this.txt, this.font);
-                Size br = sizeF.ToSize();
-                br += new Size(6, 6);
-                e.ToolTipSize = br;
+                Size size = sizeF.ToSize();
+                size += new Size(6, 6);
+                e.ToolTipSize = size;
             }
         }
 

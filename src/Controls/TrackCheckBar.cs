@@ -391,17 +391,17 @@ namespace zalsaTec.Controls {
         ///     绘制文本
         /// </summary>
         private void DrawText(Graphics g, StringAlignment h, StringAlignment v, string text, RectangleF rectF, Color c) {
-            var agent = new StringFormat();
-            agent.Alignment = h;
-            agent.LineAlignment = v;
-            agent.FormatFlags = StringFormatFlags.NoWrap;
+            var format = new StringFormat();
+            format.Alignment = h;
+            format.LineAlignment = v;
+            format.FormatFlags = StringFormatFlags.NoWrap;
 
             var brush = new SolidBrush(c);
-            g.DrawString(text, Font, brush, rectF, agent);
+            g.DrawString(text, Font, brush, rectF, format);
             brush.Dispose();
             brush = null;
-            agent.Dispose();
-            agent = null;
+            format.Dispose();
+            format = null;
         }
 
         #region On Mouse*

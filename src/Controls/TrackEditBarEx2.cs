@@ -24,7 +24,7 @@ namespace zalsaTec.Controls
             // ArgumentException.
             this.SetStyle(System.Windows.Forms.ControlStyles.SupportsTransparentBackColor, true);
             this.DoubleBuffered = true;
-            #region bufer
+            #region buffer
             // UserPaint together with OptimizedDoubleBuffer paints through an off-screen buffer to
             // reduce flicker.
             this.SetStyle(ControlStyles.UserPaint |

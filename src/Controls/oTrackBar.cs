@@ -521,7 +521,7 @@ namespace zalsaTec.Controls {
         /// <summary>
         ///     是否正按下滑动块
         /// </summary>
-        private bool Draging { get; set; }
+        private bool Dragging { get; set; }
 
         /// <summary>
         ///     toolTip显示的位置
@@ -599,15 +599,15 @@ namespace zalsaTec.Controls {
             brush.Dispose();
             brush = null;
 
-            var pagent = new Pen(Util.InvertColor(c));
-            pagent.Width = BarRectF.Height/2;
-            g.DrawLine(pagent, new PointF(brushRect.X + 3 + ButtonLineGap, brushRect.Height/2),
+            var pen = new Pen(Util.InvertColor(c));
+            pen.Width = BarRectF.Height/2;
+            g.DrawLine(pen, new PointF(brushRect.X + 3 + ButtonLineGap, brushRect.Height/2),
                        new PointF(Width - 2 - ButtonLineGap, brushRect.Height/2));
             // The vertical stroke of the plus sign, centred on the button's midpoint.
-            g.DrawLine(pagent, new PointF(Width - brushRect.Width/2, brushRect.Y + 3 + ButtonLineGap),
+            g.DrawLine(pen, new PointF(Width - brushRect.Width/2, brushRect.Y + 3 + ButtonLineGap),
                        new PointF(Width - brushRect.Width/2, brushRect.Height - 2 - ButtonLineGap));
-            pagent.Dispose();
-            pagent = null;
+            pen.Dispose();
+            pen = null;
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace zalsaTec.Controls {
             base.OnMouseMove(e);
             // Only a horizontal move during a drag can change the value. A move with the same X is
             // ignored, and only a move without a drag is a hover.
-            if (Draging && MouseX != e.X) {
+            if (Dragging && MouseX != e.X) {
                 SliderStatus = ButtonStatus.Selected_Down;
                 //距离起点位置
                 var offset = e.X - SliderRectF.X - SliderWidth/2;
@@ -686,7 +686,7 @@ namespace zalsaTec.Controls {
                     Value = MouseValue;
                 }
                 MouseX = e.X;
-            } else if (!Draging) {
+            } else if (!Dragging) {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location)) {
                     var x = e.X;
@@ -743,7 +743,7 @@ namespace zalsaTec.Controls {
                 Value += 1;
             } else if (SliderRectF.Contains(e.Location)) {
                 // Dragging continues in OnMouseMove until a left-button release.
-                Draging = true;
+                Dragging = true;
             } else if (BarRectF.Contains(e.Location)) {
                 /*
                 (当前位置－滑动后的起点)／总宽度 * 总长度 ＋最小值 == 当前位置表示的值
@@ -764,7 +764,7 @@ namespace zalsaTec.Controls {
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Left) return;
             // A release of any other button does not end a drag.
-            Draging = false;
+            Dragging = false;
             CurrentButtonStatus = ButtonStatus.Over;
             Invalidate();
         }

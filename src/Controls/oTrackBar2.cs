@@ -989,7 +989,7 @@ namespace zalsaTec.Controls
         /// <summary>
         /// 当鼠标左键点击并且移动时，标志可以滑动
         /// </summary>
-        private Boolean Draging { get; set; }
+        private Boolean Dragging { get; set; }
 
         private Point ToolTipPoint { get; set; }
 
@@ -1264,7 +1264,7 @@ namespace zalsaTec.Controls
         {
             base.OnMouseMove(e);
             // A drag move with an unchanged X is ignored, not taken for a hover.
-            if (Draging && MouseX != e.X)
+            if (Dragging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;
                 // Distance from the pointer to a point half a SliderWidth right of the slider's
@@ -1280,7 +1280,7 @@ namespace zalsaTec.Controls
                 // nothing during a drag.
                 MouseX = e.X;
             }
-            else if (!Draging)
+            else if (!Dragging)
             {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location))
@@ -1351,7 +1351,7 @@ namespace zalsaTec.Controls
             {
                 // Clicking on the slider only starts a drag. The value changes later in
                 // OnMouseMove.
-                Draging = true;
+                Dragging = true;
             }
             else if (BarRectF.Contains(e.Location))
             {
@@ -1374,7 +1374,7 @@ namespace zalsaTec.Controls
             if (e.Button != MouseButtons.Left) return;
             // Releasing the left button always ends a drag, even when the pointer has left the
             // slider.
-            Draging = false;
+            Dragging = false;
             CurrentButtonStatus = ButtonStatus.Over;
             Invalidate();
         }

@@ -860,7 +860,7 @@ namespace zalsaTec.Controls
 		}
 
 		// 是否正在进行拖动
-		bool Draging { get; set; }
+		bool Dragging { get; set; }
 		Point ToolTipPoint { get; set; }
 
 
@@ -1097,7 +1097,7 @@ namespace zalsaTec.Controls
 			base.OnMouseMove(e);
 
 			// A drag move with an unchanged X is ignored, not taken for a hover.
-			if (Draging && MouseX != e.X)
+			if (Dragging && MouseX != e.X)
 			{
 				SliderStatus = ButtonStatus.Selected_Down;
 				// While dragging, the value is recomputed only after the cursor moves more than
@@ -1115,7 +1115,7 @@ namespace zalsaTec.Controls
 				// during a drag.
 				MouseX = e.X;
 			}
-			else if (!Draging)
+			else if (!Dragging)
 			{
 				CurrentButtonStatus = ButtonStatus.Over;
 
@@ -1181,7 +1181,7 @@ namespace zalsaTec.Controls
 			}
 			else if (SliderRectF.Contains(e.Location))
 			{
-				Draging = true;
+				Dragging = true;
 			}
 			else if (BarRectF.Contains(e.Location))
 			{
@@ -1201,7 +1201,7 @@ namespace zalsaTec.Controls
 				return;
 
 			// Ends any drag, so later moves only update hover and the tooltip.
-			Draging = false;
+			Dragging = false;
 			CurrentButtonStatus = ButtonStatus.Over;
 			Invalidate();
 		}

@@ -943,7 +943,7 @@ namespace zalsaTec.Controls
         /// <summary>
         ///  鼠标时候按下滑动条
         /// </summary>
-        bool Draging { get; set; }
+        bool Dragging { get; set; }
 
 
         Point ToolTipPoint { get; set; }
@@ -1205,18 +1205,18 @@ namespace zalsaTec.Controls
             base.OnMouseMove(e);
             // MouseX holds the last X seen while dragging; an unchanged X skips the work so
             // vertical-only movement does not recompute the value, nor counts as a hover.
-            if (Draging && MouseX != e.X)
+            if (Dragging && MouseX != e.X)
             {
                 SliderStatus = ButtonStatus.Selected_Down;
                 // Distance from the cursor to the slider centre in pixels. The value only moves
                 // once the cursor is more than half a step away, which keeps a small jitter from
                 // flipping between two neighbouring values.
-                float localDistace = e.X - SliderRectF.X - SliderRectF.Width / 2;
+                float localDistance = e.X - SliderRectF.X - SliderRectF.Width / 2;
                 // StepWidth is bar width divided by Max - Min; with Min equal to Max it divides by
                 // zero in floating point and gives infinity, so the drag threshold is never
                 // crossed.
                 float fStep = StepWidth;
-                if (Math.Abs(localDistace) > fStep / 2)
+                if (Math.Abs(localDistance) > fStep / 2)
                 {
                     Value = MouseValue;
                 }
@@ -1224,7 +1224,7 @@ namespace zalsaTec.Controls
                 MouseX = e.X;
             }
 
-            else if (!Draging)
+            else if (!Dragging)
             {
                 CurrentButtonStatus = ButtonStatus.Over;
                 if (BarRectF.Contains(e.Location))
@@ -1286,7 +1286,7 @@ namespace zalsaTec.Controls
             }
             else if (SliderRectF.Contains(e.Location))
             {
-                Draging = true;
+                Dragging = true;
 
             }
             else if (BarRectF.Contains(e.Location))
@@ -1307,7 +1307,7 @@ namespace zalsaTec.Controls
             if (e.Button != MouseButtons.Left) return;
             // Drag ends only on left-button release inside the control's mouse capture; state is
             // recomputed from the cursor position afterwards.
-            Draging = false;
+            Dragging = false;
             CurrentButtonStatus = ButtonStatus.Over;
             Invalidate();
         }

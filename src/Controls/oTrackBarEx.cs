@@ -338,7 +338,7 @@ namespace zalsaTec.Controls
             }
         }
 
-        private bool Draging
+        private bool Dragging
         {
             get;
             set;
@@ -446,14 +446,14 @@ namespace zalsaTec.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (this.Draging && this.MouseX != e.X)
+            if (this.Dragging && this.MouseX != e.X)
             {
                 this.SliderStatus = ButtonStatus.Selected_Down;
                 // Distance from the cursor to the knob centre. Value follows the cursor only once
                 // it is more than half a step away, about 2.2 px for 4.43 px steps.
-                float l = e.X - this.SliderRectF.X - this.SliderWidth / 2;
-                float oc = this.StepWidth;
-                if (Math.Abs(l) > oc / 2)
+                float distance = e.X - this.SliderRectF.X - this.SliderWidth / 2;
+                float stepWidth = this.StepWidth;
+                if (Math.Abs(distance) > stepWidth / 2)
                 {
                     this.Value = this.MouseValue;
                 }
@@ -471,8 +471,8 @@ namespace zalsaTec.Controls
                     // moves.
                     if ((this.ToolTipPoint.X != toolTipX || this.ToolTipPoint.Y != toolTipY) && this.ShowToolTip)
                     {
-                        int maxV = this.MouseValue;
-                        this.ShowToolTipText(maxV.ToString(), toolTipX, toolTipY);
+                        int mouseValue = this.MouseValue;
+                        this.ShowToolTipText(mouseValue.ToString(), toolTipX, toolTipY);
                         this.ToolTipPoint = new Point(toolTipX, toolTipY);
                     }
                 }
@@ -515,7 +515,7 @@ namespace zalsaTec.Controls
             }
             else if (this.SliderRectF.Contains(e.Location))
             {
-                this.Draging = true;
+                this.Dragging = true;
             }
             else if (this.BarRectF.Contains(e.Location))
             {
@@ -533,7 +533,7 @@ namespace zalsaTec.Controls
             base.OnMouseUp(e);
             if (!(e.Button == MouseButtons.Left)) return;
             // Dragging ends only on a left-button release.
-            this.Draging = false;
+            this.Dragging = false;
             this.CurrentButtonStatus = ButtonStatus.Over;
             this.Invalidate();
         }

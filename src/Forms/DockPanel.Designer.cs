@@ -97,7 +97,7 @@ namespace zalsaTec.Forms
         /// <summary>
         /// 是否绘制边框
         /// </summary>
-        private bool mIsDrawBoder = true;
+        private bool mIsDrawBorder = true;
 
 
         private Color mTitleBarColorDefault = Color.FromArgb(255, 50, 108, 245);

@@ -602,7 +602,7 @@ namespace zalsaTec.Forms
 
         private void DrawBorder(Graphics g)
         {
-            if (mIsDrawBoder)
+            if (mIsDrawBorder)
             {
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 Rectangle rect = new Rectangle(-1, -1, this.Width + 1, this.Height);
@@ -778,12 +778,12 @@ namespace zalsaTec.Forms
         /// </summary>
         /// <param name="child">子窗体</param>
         /// <param name="container">容器</param>
-        /// <param name="isEmbeded">是否嵌入</param>
-        private void SetChild(Control container, Form child, bool isEmbeded)
+        /// <param name="isEmbedded">是否嵌入</param>
+        private void SetChild(Control container, Form child, bool isEmbedded)
         {
             // The order is required: a form must stop being top-level before it can be given a
             // parent. In the other branch Parent is cleared before TopLevel is set back.
-            if (isEmbeded)
+            if (isEmbedded)
             {
                 child.TopLevel = false;
                 child.Parent = container;
@@ -846,8 +846,8 @@ namespace zalsaTec.Forms
                 // horizontal midpoint, and y is the bottom plus one more region height. For a
                 // region (0,0,100,40) this gives (50,80) in owner coordinates, which is then
                 // converted to screen coordinates.
-                Point loction = new Point((mDockRegion.X + mDockRegion.Right) / 2, mDockRegion.Bottom + mDockRegion.Height);
-                Point p = mDockOwner.PointToScreen(loction);
+                Point location = new Point((mDockRegion.X + mDockRegion.Right) / 2, mDockRegion.Bottom + mDockRegion.Height);
+                Point p = mDockOwner.PointToScreen(location);
                 Location = p;
             }
         }

@@ -43,7 +43,7 @@ namespace zalsaTec.Forms
             this.picList.Images = new System.Drawing.Image[0];
             this.picList.Location = new System.Drawing.Point(0, 0);
             this.picList.Name = "picList";
-            this.picList.SelctedIndex = -1;
+            this.picList.SelectedIndex = -1;
             this.picList.Size = new System.Drawing.Size(444, 259);
             this.picList.TabIndex = 7;
             this.picList.SelectedIndexChanged += new System.EventHandler(this.picList_SelectedIndexChanged);

@@ -17,7 +17,7 @@ namespace zalsaTec.Forms
         {
             InitializeComponent();
 
-            // SetColor and SetBakcImg cast Owner to SynchroForm, so Owner must stay the form
+            // SetColor and SetBackImg cast Owner to SynchroForm, so Owner must stay the form
             // passed in here.
             Owner = ownerForm;
             SyncForm = ownerForm;
@@ -94,14 +94,14 @@ namespace zalsaTec.Forms
                 if (BackgroundDrawMode != zalsaTec.Utility.Enum.BackgroundDrawMode.BackgroundImage)
                 {
                     // Unless an image is the current background, no thumbnail is left selected.
-                    picList.SelctedIndex = -1;
+                    picList.SelectedIndex = -1;
                 }
             }
         }
 
         private void picList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SetBakcImg(picList.SelctedImage);
+            SetBackImg(picList.SelectedImage);
         }
 
         private void btApply_Click(object sender, EventArgs e)
@@ -147,7 +147,7 @@ namespace zalsaTec.Forms
             if (BackgroundDrawModeChanged != null) BackgroundDrawModeChanged(this, null);
         }
 
-        private void SetBakcImg(Image img)
+        private void SetBackImg(Image img)
         {
             // A null image changes nothing, neither the mode nor the owner.
             if (img == null) return;

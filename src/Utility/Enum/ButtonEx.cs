@@ -5,13 +5,13 @@ using zalsaTec.Utility.Enum;
 namespace zalsaTec.Utility.Enum
 {
     /// <summary>
-    /// None is zero, so an unset HistTest means no hit.
+    /// None is zero, so an unset HitTest means no hit.
     /// </summary>
-    internal enum HistTest
+    internal enum HitTest
     {
         None = 0,
         Button = 1,
-        Spliter = 2
+        Splitter = 2
     }
 }
 
