@@ -20,8 +20,8 @@ namespace zalsaTec.Controls
         {	//获得此颜色选择器当前选定的HSL颜色。
             get
             {
-                // Reading writes the current Percent into the stored colour first; the stored
-                // instance itself is returned.
+                // Reading writes the current Percent into the stored colour first; a copy of it
+                // is returned.
                 mSelectedHSLColor.Lightness = this.Percent;
                 return mSelectedHSLColor;
             }
@@ -30,7 +30,8 @@ namespace zalsaTec.Controls
                 if (mSelectedHSLColor == value) return;
 
                 mSelectedHSLColor = value;
-                // The assigned object itself is changed to lightness 0.5.
+                // Only the copy in value takes lightness 0.5, for the bar's middle colour; the
+                // stored colour keeps its own lightness.
                 value.Lightness = 0.5;
                 this.Color2 = Color.FromArgb(255, value.Color);
                 this.Percent = (float)mSelectedHSLColor.Lightness;

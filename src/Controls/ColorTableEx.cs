@@ -341,7 +341,7 @@ namespace zalsaTec.Controls
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            // 第二步骤 绘制自定义颜色表的组成部分
+            // 绘制自定义颜色表的组成部分
             DrawBorder(g);
             DrawColors(g);
             DrawSelectedColor(g);

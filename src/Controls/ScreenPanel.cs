@@ -625,7 +625,7 @@ namespace zalsaTec.Controls
         }
 
         /// <summary>
-        /// Not called in the code shown.
+        /// Not called anywhere.
         /// </summary>
         private void SetSplitLineVisible(SplitMode mode)
         {
@@ -846,7 +846,7 @@ namespace zalsaTec.Controls
         /// <param name="mode"></param>
         private void SetSplitMode(SplitMode mode)
         {
-            // Only invalidates, with an empty suspend and resume. Not called in the code shown.
+            // Only invalidates, with an empty suspend and resume. Not called anywhere.
             Invalidate();
             if (!DesignMode)
             {
@@ -883,7 +883,7 @@ namespace zalsaTec.Controls
         private bool IsChildWindow(IntPtr hwndParent, IntPtr hwndChild)
         {
             // Only the first child window of hwndParent is compared. This overload is not called
-            // in the code shown.
+            // anywhere.
             if (Win32.FindWindowEx(hwndParent, IntPtr.Zero, null, null).Equals(hwndChild))
                 return true;
             return false;
@@ -968,7 +968,7 @@ namespace zalsaTec.Controls
                 || Rcy2.Contains(e.Location))
             {
                 mDraggingSplitLine = true;
-                // mPreMs is only written in the code shown.
+                // mPreMs is written here and never read.
                 mPreMs = e.Location;
                 this.Cursor = GetCursor(e);
                 // The previews are brought in front of the panes so the dotted line stays visible

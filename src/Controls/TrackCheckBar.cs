@@ -413,8 +413,7 @@ namespace zalsaTec.Controls {
         protected override void OnMouseDown(MouseEventArgs e) {
             base.OnMouseDown(e);
             if (e.Button != MouseButtons.Left) return;
-            // Has effect only while ShowCheckBox is true, because the Checked setter ignores
-            // changes otherwise.
+            // Has effect only while ShowCheckBox is true, because CheckBoxF is empty otherwise.
             if (CheckBoxF.Contains(e.Location)) Checked = !Checked;
         }
 

@@ -577,8 +577,8 @@ namespace zalsaTec.Controls
             sf = null;
         }
         /// <summary>
-        /// Only a left click inside the check box toggles the state; the Checked setter still
-        /// ignores it when the check box is hidden.
+        /// Only a left click inside the check box toggles the state; while the check box is
+        /// hidden, CheckBoxF is empty and no click does.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {

@@ -208,7 +208,7 @@ namespace zalsaTec.Controls
                         }
                     }
                     this.Invalidate();
-                    // The event fires only on a real change with the box shown, and passes null
+                    // The event fires only on a real change, shown box or not, and passes null
                     // instead of EventArgs.Empty, so handlers must not read the argument.
                     if (CheckedChanged != null)
                         CheckedChanged(this, null);

@@ -813,7 +813,7 @@ namespace zalsaTec.Controls
 
         /// <summary>
         /// Only a left click inside the circle toggles the tick. When the box is hidden, CheckBoxF
-        /// is empty, and the Checked setter would ignore the change anyway.
+        /// is empty, so no click toggles it.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {

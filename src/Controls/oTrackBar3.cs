@@ -1172,7 +1172,7 @@ namespace zalsaTec.Controls
 			if (MinusRectF.Contains(e.Location))
 			{
 				// The plus and minus buttons step by one. Value clamps the result, so pressing at
-				// a bound raises the event without changing the number.
+				// a bound changes nothing and raises no event.
 				Value -= 1;
 			}
 			else if (PlusRectF.Contains(e.Location))
