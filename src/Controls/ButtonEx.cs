@@ -68,7 +68,7 @@ namespace zalsaTec.Controls
 
         private void DrawFill(Graphics g)
         {
-            if (this.Enabled == true)
+            if (this.Enabled)
             {
                 // At -90 degrees the gradient runs vertically. The triangular blend puts
                 // ColorLinear2 at the middle and fades back to ColorLinear1 at both edges.

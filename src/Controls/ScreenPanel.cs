@@ -951,7 +951,7 @@ namespace zalsaTec.Controls
                 SplitMode == SplitMode.OneScreen ||
                 SplitMode== SplitMode.TwoScreenAdd)
                 return;
-            if (!(e.Button == MouseButtons.Left))
+            if (e.Button != MouseButtons.Left)
                 return;
             if (!mEnabledragSplitLine)
                 return;

@@ -289,7 +289,7 @@ namespace zalsaTec.Controls
             // Siblings are cleared only when sel is true, and only siblings that are both
             // Exclusion and SelfLocking. Their Selected setter calls back here with false, which
             // does not scan siblings again.
-            ImageCur = (sel == true) ? ImageSelect : mImageDefault;
+            ImageCur = sel ? ImageSelect : mImageDefault;
 
             //是否互斥，这里进行互斥操作
             if (this.Exclusion && ExclusionContainer != null)

@@ -497,7 +497,7 @@ namespace zalsaTec.Controls
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (!(e.Button == MouseButtons.Left)) return;
+            if (e.Button != MouseButtons.Left) return;
             this.Focus();
             this.mTip.Active = false;
             // Highlights the pressed part before the value changes. The hit order matches
@@ -531,7 +531,7 @@ namespace zalsaTec.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (!(e.Button == MouseButtons.Left)) return;
+            if (e.Button != MouseButtons.Left) return;
             // Dragging ends only on a left-button release.
             this.Dragging = false;
             this.CurrentButtonStatus = ButtonStatus.Over;
