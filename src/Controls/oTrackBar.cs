@@ -498,7 +498,6 @@ namespace zalsaTec.Controls {
         private int MouseValue {
             get {
                 //鼠标相对于起点的尝试占有效宽度的比例 ×（最大值－最小值） ＋最小值 == 鼠标表示的值
-                var val = mValue;
                 //当前坐标
                 var endX = PointToClient(Cursor.Position).X;
 
@@ -510,7 +509,7 @@ namespace zalsaTec.Controls {
                 // The value under the cursor, truncated and then clamped to [Min, Max]. Example:
                 // bar X 32 (truncated), cursor X 110, range 10, width 155.33 gives 78*10/155.33 =
                 // 5.02, so 5.
-                val = (int)((offset*total)/EffectiveSliderWidth + mMin);
+                var val = (int)((offset*total)/EffectiveSliderWidth + mMin);
                 //限定范围
                 val = Math.Min(mMax, Math.Max(mMin, val));
 

@@ -972,7 +972,6 @@ namespace zalsaTec.Controls
         {
             get
             {
-                int val = mValue;
                 Point pt = this.PointToClient(Cursor.Position);
                 int x = pt.X - (int)BarRectF.X;
                 int total = mMax - mMin;
@@ -980,7 +979,7 @@ namespace zalsaTec.Controls
                 // integer arithmetic, then divided by the float bar width and truncated. Example:
                 // bar at X 30 and 200 wide, Min 0, Max 10, pointer at 130 gives 100 * 10 / 200 + 0
                 // = 5. Pointers left or right of the bar are clamped to Min or Max.
-                val = (int)(x * total / (EffectiveSliderWidth) + mMin);
+                int val = (int)(x * total / (EffectiveSliderWidth) + mMin);
                 val = Math.Min(mMax, Math.Max(mMin, val));
                 return val;
             }

@@ -848,12 +848,11 @@ namespace zalsaTec.Controls
 		{
 			get
 			{
-				int value = mValue;
 				int w = PointToClient(System.Windows.Forms.Cursor.Position).X - (int)BarRectF.X;
 				int range = mMax - mMin;
 				// w * range is an int product before the float division, and the cast truncates
 				// toward zero rather than rounding.
-				value = (int)(w * range / EffectiveSliderWidth + mMin);
+				int value = (int)(w * range / EffectiveSliderWidth + mMin);
 				value = Math.Min(mMax, Math.Max(mMin, value));
 				return value;
 			}

@@ -921,7 +921,6 @@ namespace zalsaTec.Controls
         {
             get
             {
-                int rlt = mValue;
                 Point pt = PointToClient(Cursor.Position);
                 int x = pt.X - (int)BarRectF.X;
                 int tick = mMax - mMin;
@@ -930,7 +929,7 @@ namespace zalsaTec.Controls
                 // 0 = 5. Truncation toward zero means a value is reached only once the cursor
                 // passes its full step, and a cursor left of the bar yields a negative offset that
                 // the clamp below pulls back to Min.
-                rlt = (int)((((float)x) * tick) / (EffectiveSliderWidth) + mMin);
+                int rlt = (int)((((float)x) * tick) / (EffectiveSliderWidth) + mMin);
                 // Clamp is needed because the cursor can be outside the bar while dragging or when
                 // the tooltip is computed; without it Value would get out-of-range numbers only to
                 // be clamped again by the Value setter.

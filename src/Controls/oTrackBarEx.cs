@@ -327,12 +327,11 @@ namespace zalsaTec.Controls
         {
             get
             {
-                int result = mValue;
                 int x = this.PointToClient(Cursor.Position).X - (int)BarRectF.X;
                 int d = (mMax - mMin);
                 // The integer product is divided by the bar width and truncated. With the cursor
                 // 22 px into a 44.33 px bar over 0..10: 22*10/44.33 = 4.96, giving 4.
-                result = (int)(x * d / EffectiveSliderWidth + mMin);
+                int result = (int)(x * d / EffectiveSliderWidth + mMin);
                 result = Math.Min(mMax, Math.Max(mMin, result));
                 return result;
             }
